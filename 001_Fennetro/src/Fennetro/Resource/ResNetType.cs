@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.Networking;
+
+namespace Fennetro.Resource
+{
+    public enum ResNetType
+    {
+        In,
+        Out,
+    }
+}

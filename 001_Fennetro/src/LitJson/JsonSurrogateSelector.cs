@@ -1,0 +1,8 @@
+using System.Reflection.Emit;
+
+namespace LitJson
+{
+#if !UNITY_EDITOR
+	public delegate IJsonWrapper WrapperFactory ();
+#endif	
+}

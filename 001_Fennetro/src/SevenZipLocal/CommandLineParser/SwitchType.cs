@@ -1,0 +1,5 @@
+namespace SevenZipLocal.CommandLineParser
+{
+    public enum SwitchType { Simple, PostMinus, LimitedPostString, UnLimitedPostString, PostChar }
+
+}

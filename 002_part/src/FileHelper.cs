@@ -1,0 +1,63 @@
+using UnityEngine;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+
+public class FileHelper
+{
+    /// <summary>
+    /// 保存到文件
+    /// </summary>
+    /// <param name="type">类型</param>
+    /// <param name="path">文件路径</param>
+    public static void SaveToLocal<T>(T type, string path)
+    {
+        UnityEngine.Debug.Log("<color=green>SaveToLocal type.GetType() path:" + path + " </color>");
+        FileStream fs = new FileStream(path, FileMode.Create);
+        fs = ToFileStream(type, fs);
+        fs.Close();
+        fs.Dispose();
+    }
+
+
+    /// <summary>
+    /// 从文件读取
+    /// </summary>
+    /// <param name="path">文件路径</param>
+    /// <returns>类型</returns>
+    public static T ReadFromLocal<T>(string path)
+    {
+        if (!File.Exists(path))
+        {
+            return default(T);
+        }
+        T data = FileStreamTo<T>(new FileStream(path, FileMode.Open));
+        UnityEngine.Debug.Log("ReadFromLocal Success!" + path);
+        return data;
+    }
+
+    /// <summary>
+    /// 将对象序列化写入文件流
+    /// </summary>
+    /// <param name="type">对象</param>
+    /// <param name="fs">文件流</param>
+    /// <returns>写入后的文件流</returns>
+    public static FileStream ToFileStream<T>(T type, FileStream fs)
+    {
+        BinaryFormatter bfw = new BinaryFormatter();
+        bfw.Serialize(fs, type);
+        return fs;
+    }
+    /// <summary>
+    /// 从文件流反序列化对象并关闭文件流
+    /// </summary>
+    /// <returns>类</returns>
+    /// <param name="fs">文件流</param>
+    public static T FileStreamTo<T>(FileStream fs)
+    {
+        BinaryFormatter bfr = new BinaryFormatter();
+        T res = (T)bfr.Deserialize(fs);
+        fs.Close();
+        fs.Dispose();
+        return res;
+    }
+}

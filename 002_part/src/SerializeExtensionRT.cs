@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public static class SerializeExtensionRT
+{
+    /// <summary>
+    /// Only serializable fields are written; properties are skipped.
+    /// </summary>
+    public static string ToJsonRT(this object data, bool prettyPrint = true)
+    {
+        string str = JsonUtility.ToJson(data, prettyPrint);
+        return str;
+    }
+
+    public static T FromJsonRT<T>(this string json)
+    {
+        T t = JsonUtility.FromJson<T>(json);
+        return t;
+    }
+
+    /// <summary>
+    /// Fields absent from the JSON keep their current values.
+    /// </summary>
+    public static void FromJsonOverrideRT<T>(this string json, T objectToOverwrite)
+    {
+        JsonUtility.FromJsonOverwrite(json, objectToOverwrite);
+    }
+}
