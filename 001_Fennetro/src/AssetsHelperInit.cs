@@ -18,13 +18,11 @@ public static class AssetsHelperInit
 		string result = "";
 		if (pFileSize >= 1024 * 1024)//大于1mb
 		{
-			// Integer division runs before formatting, so the fraction is always lost: 1,572,864
-			// bytes shows as "1.0MB", not "1.5MB".
-			result = string.Format("{0:F1}MB", pFileSize / 1024 / 1024);
+			result = string.Format("{0:F1}MB", pFileSize / 1024f / 1024f);
 		}
 		else if (pFileSize >= 1024)
 		{
-			result = string.Format("{0:F1}KB", (pFileSize / 1024));
+			result = string.Format("{0:F1}KB", (pFileSize / 1024f));
 		}
 		else
 		{

@@ -96,10 +96,11 @@ public class NativeCallHelper
         string staticSourcePath = PlatformToolStart.PlatformString + "/" + filePath;
 
         string sandboxExportDir_new = "";
+        string b1 = "";
         if (filePath.Contains("_u_"))
         {
             sandboxExportDir_new = staticStoragePath.Substring(0, staticStoragePath.LastIndexOf("_u_"));
-            string b1 = filePath.Substring(filePath.LastIndexOf("_u_") + 3);
+            b1 = filePath.Substring(filePath.LastIndexOf("_u_") + 3);
         }
 
         else
@@ -112,9 +113,11 @@ public class NativeCallHelper
             System.IO.Directory.CreateDirectory(d);
         }
 
-        // This calls the same overload again with a path that starts with the platform string, so
-        // each call prepends it once more and never stops.
-        ReadAndCopBytes(staticSourcePath, bundlemd5);
+        // The packaged file goes to its sandbox path without the "_u_<md5>" suffix; the md5 is
+        // appended to the copy when asked.
+        System.IO.File.WriteAllBytes(sandboxExportDir_new, LoadBytes_Native(staticSourcePath));
+        if (bundlemd5 && b1 != "")
+            AssetsHelperInit.WriteBundleMd5(sandboxExportDir_new, b1);
     }
 
 

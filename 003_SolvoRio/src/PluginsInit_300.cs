@@ -527,7 +527,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 		}
 		if (text[i + 1] == '/' && text[i + 2] == 's' && text[i + 3] == 'i' && text[i + 4] == 'z' && text[i + 5] == 'e')
 		{
-			int c = 6;
+			int c = 7;
 			var value = new RichData(RichType.Default, false, i, c, offsetI);
 			richDataDic.Add(i, value);
 			i += c - 1;

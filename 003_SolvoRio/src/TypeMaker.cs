@@ -56,6 +56,7 @@ public class TypeMaker : MonoBehaviour
             }
         }
         modelParentTrans = modelParent.transform;
+        layOutGroup = modelParent.GetComponent<LayoutGroup>();
     }
 
     void OnDestroy()

@@ -1,0 +1,4 @@
+// Boot loader helper kept by NativeCallHelper; nothing reaches into it yet.
+public class BootLoaderHelper
+{
+}

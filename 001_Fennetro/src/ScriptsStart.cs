@@ -1,0 +1,5 @@
+public static class ScriptsStart
+{
+    //游戏后台渠道
+    public static string Channel => AppVerToolStart.GetAppChannel();
+}

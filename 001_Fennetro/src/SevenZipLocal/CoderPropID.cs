@@ -1,0 +1,9 @@
+namespace SevenZipLocal
+{
+    /// <summary>
+    /// Ids of the coder properties given to ISetCoderProperties.
+    /// </summary>
+    public enum CoderPropID
+    {
+    }
+}

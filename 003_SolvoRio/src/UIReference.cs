@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Marks the root of a UI item made by TypeMaker.
+public class UIReference : MonoBehaviour
+{
+}

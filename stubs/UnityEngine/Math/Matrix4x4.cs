@@ -1,0 +1,250 @@
+// Stand-in for Unity's Matrix4x4 (engine stand-in maths, not Unity's code).
+// mRC is row R, column C; vectors are columns, so the translation sits in column 3.
+using System;
+
+namespace UnityEngine
+{
+    public struct Matrix4x4
+    {
+        public float m00, m10, m20, m30;
+        public float m01, m11, m21, m31;
+        public float m02, m12, m22, m32;
+        public float m03, m13, m23, m33;
+
+        public static Matrix4x4 zero => new Matrix4x4();
+
+        public static Matrix4x4 identity
+        {
+            get
+            {
+                Matrix4x4 m = new Matrix4x4();
+                m.m00 = m.m11 = m.m22 = m.m33 = 1f;
+                return m;
+            }
+        }
+
+        public float this[int row, int column]
+        {
+            get
+            {
+                switch (row + column * 4)
+                {
+                    case 0: return m00;
+                    case 1: return m10;
+                    case 2: return m20;
+                    case 3: return m30;
+                    case 4: return m01;
+                    case 5: return m11;
+                    case 6: return m21;
+                    case 7: return m31;
+                    case 8: return m02;
+                    case 9: return m12;
+                    case 10: return m22;
+                    case 11: return m32;
+                    case 12: return m03;
+                    case 13: return m13;
+                    case 14: return m23;
+                    case 15: return m33;
+                    default: throw new IndexOutOfRangeException("Invalid matrix index!");
+                }
+            }
+            set
+            {
+                if ((uint)row > 3 || (uint)column > 3)
+                {
+                    throw new IndexOutOfRangeException("Invalid matrix index!");
+                }
+                switch (row + column * 4)
+                {
+                    case 0: m00 = value; break;
+                    case 1: m10 = value; break;
+                    case 2: m20 = value; break;
+                    case 3: m30 = value; break;
+                    case 4: m01 = value; break;
+                    case 5: m11 = value; break;
+                    case 6: m21 = value; break;
+                    case 7: m31 = value; break;
+                    case 8: m02 = value; break;
+                    case 9: m12 = value; break;
+                    case 10: m22 = value; break;
+                    case 11: m32 = value; break;
+                    case 12: m03 = value; break;
+                    case 13: m13 = value; break;
+                    case 14: m23 = value; break;
+                    default: m33 = value; break;
+                }
+            }
+        }
+
+        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+        {
+            Matrix4x4 r = new Matrix4x4();
+            for (int i = 0; i < 4; i++)
+            {
+                for (int j = 0; j < 4; j++)
+                {
+                    r[i, j] = a[i, 0] * b[0, j] + a[i, 1] * b[1, j] + a[i, 2] * b[2, j] + a[i, 3] * b[3, j];
+                }
+            }
+            return r;
+        }
+
+        public static Vector4 operator *(Matrix4x4 m, Vector4 v)
+        {
+            return new Vector4(
+                m.m00 * v.x + m.m01 * v.y + m.m02 * v.z + m.m03 * v.w,
+                m.m10 * v.x + m.m11 * v.y + m.m12 * v.z + m.m13 * v.w,
+                m.m20 * v.x + m.m21 * v.y + m.m22 * v.z + m.m23 * v.w,
+                m.m30 * v.x + m.m31 * v.y + m.m32 * v.z + m.m33 * v.w);
+        }
+
+        public Vector4 GetColumn(int index) => new Vector4(this[0, index], this[1, index], this[2, index], this[3, index]);
+        public Vector4 GetRow(int index) => new Vector4(this[index, 0], this[index, 1], this[index, 2], this[index, 3]);
+
+        public void SetColumn(int index, Vector4 column)
+        {
+            this[0, index] = column.x;
+            this[1, index] = column.y;
+            this[2, index] = column.z;
+            this[3, index] = column.w;
+        }
+
+        // Full point transform, divided by the resulting w.
+        public Vector3 MultiplyPoint(Vector3 p)
+        {
+            Vector4 r = this * new Vector4(p.x, p.y, p.z, 1f);
+            return new Vector3(r.x / r.w, r.y / r.w, r.z / r.w);
+        }
+
+        // Affine point transform: rotation, scale and translation, no projection.
+        public Vector3 MultiplyPoint3x4(Vector3 p)
+        {
+            return new Vector3(
+                m00 * p.x + m01 * p.y + m02 * p.z + m03,
+                m10 * p.x + m11 * p.y + m12 * p.z + m13,
+                m20 * p.x + m21 * p.y + m22 * p.z + m23);
+        }
+
+        public Vector3 MultiplyVector(Vector3 v)
+        {
+            return new Vector3(
+                m00 * v.x + m01 * v.y + m02 * v.z,
+                m10 * v.x + m11 * v.y + m12 * v.z,
+                m20 * v.x + m21 * v.y + m22 * v.z);
+        }
+
+        public Matrix4x4 transpose
+        {
+            get
+            {
+                Matrix4x4 r = new Matrix4x4();
+                for (int i = 0; i < 4; i++)
+                {
+                    for (int j = 0; j < 4; j++)
+                    {
+                        r[i, j] = this[j, i];
+                    }
+                }
+                return r;
+            }
+        }
+
+        // Gauss-Jordan elimination with partial pivoting; a singular matrix gives zero.
+        public Matrix4x4 inverse
+        {
+            get
+            {
+                double[,] a = new double[4, 8];
+                for (int i = 0; i < 4; i++)
+                {
+                    for (int j = 0; j < 4; j++)
+                    {
+                        a[i, j] = this[i, j];
+                    }
+                    a[i, i + 4] = 1.0;
+                }
+                for (int c = 0; c < 4; c++)
+                {
+                    int p = c;
+                    for (int i = c + 1; i < 4; i++)
+                    {
+                        if (Math.Abs(a[i, c]) > Math.Abs(a[p, c]))
+                        {
+                            p = i;
+                        }
+                    }
+                    if (Math.Abs(a[p, c]) < 1e-12)
+                    {
+                        return zero;
+                    }
+                    for (int j = 0; j < 8; j++)
+                    {
+                        double t = a[c, j];
+                        a[c, j] = a[p, j];
+                        a[p, j] = t;
+                    }
+                    double d = a[c, c];
+                    for (int j = 0; j < 8; j++)
+                    {
+                        a[c, j] /= d;
+                    }
+                    for (int i = 0; i < 4; i++)
+                    {
+                        if (i != c && a[i, c] != 0.0)
+                        {
+                            double f = a[i, c];
+                            for (int j = 0; j < 8; j++)
+                            {
+                                a[i, j] -= f * a[c, j];
+                            }
+                        }
+                    }
+                }
+                Matrix4x4 r = new Matrix4x4();
+                for (int i = 0; i < 4; i++)
+                {
+                    for (int j = 0; j < 4; j++)
+                    {
+                        r[i, j] = (float)a[i, j + 4];
+                    }
+                }
+                return r;
+            }
+        }
+
+        // Translation * Rotation * Scale: scale first, then rotate, then translate.
+        public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
+        {
+            float x = q.x, y = q.y, z = q.z, w = q.w;
+            Matrix4x4 m = new Matrix4x4();
+            m.m00 = (1f - 2f * (y * y + z * z)) * s.x;
+            m.m10 = 2f * (x * y + w * z) * s.x;
+            m.m20 = 2f * (x * z - w * y) * s.x;
+            m.m01 = 2f * (x * y - w * z) * s.y;
+            m.m11 = (1f - 2f * (x * x + z * z)) * s.y;
+            m.m21 = 2f * (y * z + w * x) * s.y;
+            m.m02 = 2f * (x * z + w * y) * s.z;
+            m.m12 = 2f * (y * z - w * x) * s.z;
+            m.m22 = (1f - 2f * (x * x + y * y)) * s.z;
+            m.m03 = pos.x;
+            m.m13 = pos.y;
+            m.m23 = pos.z;
+            m.m33 = 1f;
+            return m;
+        }
+
+        // OpenGL convention, as Unity: the view volume maps to -1..1 on every axis,
+        // looking down -z (near and far are distances in front of the camera).
+        public static Matrix4x4 Ortho(float left, float right, float bottom, float top, float zNear, float zFar)
+        {
+            Matrix4x4 m = identity;
+            m.m00 = 2f / (right - left);
+            m.m11 = 2f / (top - bottom);
+            m.m22 = -2f / (zFar - zNear);
+            m.m03 = -(right + left) / (right - left);
+            m.m13 = -(top + bottom) / (top - bottom);
+            m.m23 = -(zFar + zNear) / (zFar - zNear);
+            return m;
+        }
+    }
+}
