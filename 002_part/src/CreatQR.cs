@@ -36,7 +36,7 @@ public class CreatQR
             for (int x = 0; x < w; x++)
             {
                 // 设置需要绘制的颜色
-                if (bitMatrix[y, x])
+                if (bitMatrix[x, y])
                 {
                     texture.SetPixel(x, y, Color.black); //二维码图形的颜色
                 }

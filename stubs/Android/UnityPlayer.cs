@@ -33,13 +33,13 @@ namespace com.unity3d.player
             return resDomain;
         }
 
-        // Text of the file under Application.streamingAssetsPath; null when missing, as a device
+        // Text of the file under Application.streamingAssetsPath; empty when missing, as a device
         // that finds nothing returns.
         public string LoadAssetbundleText(string path)
         {
             calls.Add("LoadAssetbundleText(" + path + ")");
             string full = Path.Combine(Application.streamingAssetsPath, path);
-            return File.Exists(full) ? File.ReadAllText(full) : null;
+            return File.Exists(full) ? File.ReadAllText(full) : "";
         }
 
         public bool IsExistAssetbundle(string path)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Material (engine stand-in, not Unity's code; it compiles and draws nothing).
+// Stand-in for Unity's UnityEngine.Material (engine stand-in, not Unity's code; it draws nothing).
 // Keeps its shader, the enabled keywords and the disabled pass names.
 using System;
 using System.Collections.Generic;

@@ -34,7 +34,20 @@ namespace UnityEngine.Rendering
             }
             ScriptableRenderContext context = new ScriptableRenderContext();
             ScriptableRenderContext.lastFrame = context;
-            beginFrameRendering?.Invoke(context, ordered);
+            if (beginFrameRendering == null)
+                return;
+            // As with the engine's script calls, an exception in one handler is logged and the others still run.
+            foreach (Delegate d in beginFrameRendering.GetInvocationList())
+            {
+                try
+                {
+                    ((Action<ScriptableRenderContext, Camera[]>)d)(context, ordered);
+                }
+                catch (Exception e)
+                {
+                    Debug.LogError(e.ToString());
+                }
+            }
         }
 
         /// <summary>Clears the subscribers, Shader's globals, the held temporaries and the pool.</summary>

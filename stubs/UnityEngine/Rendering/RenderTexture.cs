@@ -20,11 +20,9 @@ namespace UnityEngine
         /// <summary>Stand-in only: the temporaries taken with GetTemporary and not yet released.</summary>
         public static IReadOnlyList<RenderTexture> heldTemporaries { get { return s_Held; } }
 
-        public new int width { get; set; }
-        public new int height { get; set; }
         /// <summary>Depth buffer bits.</summary>
         public int depth { get; set; }
-        public new FilterMode filterMode { get; set; } = FilterMode.Bilinear;
+        public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public bool useMipMap { get; set; }
         public bool autoGenerateMips { get; set; } = true;
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Renderer (engine stand-in, not Unity's code; it compiles and draws nothing).
+// Stand-in for Unity's UnityEngine.Renderer (engine stand-in, not Unity's code; it draws nothing).
 // materials hands out per-renderer copies, made the first time a slot is read through it (as Unity
 // does); sharedMaterials sets up and reads the originals. bounds is the renderer's world box.
 using System.Collections.Generic;

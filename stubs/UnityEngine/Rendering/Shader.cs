@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.Shader (engine stand-in, not Unity's code; it compiles and draws nothing).
+// Stand-in for Unity's UnityEngine.Shader (engine stand-in, not Unity's code; it draws nothing).
 // A shader here is a name and a list of pass names. The global shader values live in plain
 // dictionaries keyed by property id; the GetGlobal* members read them back.
 // RenderPipelineManager.ResetAll clears the globals (not the ids).

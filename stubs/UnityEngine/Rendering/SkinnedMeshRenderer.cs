@@ -1,4 +1,4 @@
-// Stand-in for Unity's UnityEngine.SkinnedMeshRenderer (engine stand-in, not Unity's code; it compiles and draws nothing).
+// Stand-in for Unity's UnityEngine.SkinnedMeshRenderer (engine stand-in, not Unity's code; it draws nothing).
 // There is no mesh or skinning: bounds is the world box around localBounds' 8 corners taken
 // through transform.localToWorldMatrix.
 
