@@ -75,7 +75,8 @@ namespace DG.Tweening
                     Kill();
                     return;
                 }
-                position = Math.Max(0f, position - duration);
+                // Within the tolerance the loop ended exactly on its end: the new loop starts at 0.
+                position = position - duration > Epsilon ? position - duration : 0f;
                 RestartLoop();
                 ReachTime(position);
                 if (duration <= Epsilon)

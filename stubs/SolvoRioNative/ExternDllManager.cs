@@ -12,7 +12,6 @@ using UnityEngine;
 public static class ExternDllManager
 {
     public static readonly List<string> calls = new List<string>();
-    public static readonly List<string> sentMessages = new List<string>();
     public static string objectName;
     public static string methodName;
     public static bool isLogined;
@@ -26,7 +25,6 @@ public static class ExternDllManager
     public static void Reset()
     {
         calls.Clear();
-        sentMessages.Clear();
         objectName = null;
         methodName = null;
         isLogined = false;
@@ -48,7 +46,6 @@ public static class ExternDllManager
     static void Send(int what, int code, string msg)
     {
         string message = "what=" + what + "&code=" + code + "&msg=" + msg;
-        sentMessages.Add(message);
         if (objectName == null || methodName == null)
         {
             return;

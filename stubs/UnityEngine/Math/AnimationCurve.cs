@@ -44,13 +44,6 @@ namespace UnityEngine
 
         public int length => m_Keys == null ? 0 : m_Keys.Length;
 
-        // A straight line: both tangents are the slope.
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            float slope = timeEnd == timeStart ? 0f : (valueEnd - valueStart) / (timeEnd - timeStart);
-            return new AnimationCurve(new Keyframe(timeStart, valueStart, 0f, slope), new Keyframe(timeEnd, valueEnd, slope, 0f));
-        }
-
         // Cubic Hermite between the two keys around time, from the first key's outTangent and the
         // second key's inTangent (slopes per unit of time); held at the end values outside the keys.
         // An infinite tangent makes a step that holds the first key's value.

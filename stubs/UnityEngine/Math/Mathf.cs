@@ -26,14 +26,6 @@ namespace UnityEngine
         public static float Cos(float f) => MathF.Cos(f);
         public static int FloorToInt(float f) => (int)MathF.Floor(f);
 
-        // Halves round to the even neighbour, as Unity.
-        public static int RoundToInt(float f) => (int)MathF.Round(f);
-
-        public static bool Approximately(float a, float b)
-        {
-            return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
-        }
-
         // Classic 2D gradient noise: a pseudo-random gradient at each integer lattice point,
         // blended with the quintic fade 6t^5 - 15t^4 + 10t^3. The raw value (-1..1) is mapped to 0..1.
         public static float PerlinNoise(float x, float y)

@@ -1,8 +1,6 @@
 // Stand-in for Unity's UnityEngine.Camera (engine stand-in, not Unity's code; it renders nothing).
 // Holds the camera settings and works out the view and projection matrices from its transform
 // and fields. RenderPipelineManager.RenderFrame hands the enabled cameras to beginFrameRendering.
-using System;
-
 namespace UnityEngine
 {
     public class Camera : Behaviour
@@ -17,9 +15,6 @@ namespace UnityEngine
         [SerializeField] private float m_Aspect;
         [SerializeField] private float m_NearClipPlane = 0.3f;
         [SerializeField] private float m_FarClipPlane = 1000f;
-
-        // Unity's default field of view; only the perspective projection uses it.
-        private const float FieldOfView = 60f;
 
         public RenderingPath renderingPath { get { return m_RenderingPath; } set { m_RenderingPath = value; } }
         public CameraClearFlags clearFlags { get { return m_ClearFlags; } set { m_ClearFlags = value; } }
@@ -62,19 +57,8 @@ namespace UnityEngine
             get
             {
                 float a = aspect, n = m_NearClipPlane, f = m_FarClipPlane;
-                if (m_Orthographic)
-                {
-                    float s = m_OrthographicSize;
-                    return Matrix4x4.Ortho(-s * a, s * a, -s, s, n, f);
-                }
-                float cot = 1f / (float)Math.Tan(FieldOfView * 0.5f * Math.PI / 180.0);
-                Matrix4x4 p = new Matrix4x4();
-                p.m00 = cot / a;
-                p.m11 = cot;
-                p.m22 = -(f + n) / (f - n);
-                p.m23 = -2f * f * n / (f - n);
-                p.m32 = -1f;
-                return p;
+                float s = m_OrthographicSize;
+                return Matrix4x4.Ortho(-s * a, s * a, -s, s, n, f);
             }
         }
     }

@@ -8,7 +8,6 @@ namespace UnityEngine
     public class RenderTexture : Texture
     {
         private static readonly List<RenderTexture> s_Held = new List<RenderTexture>();
-        private bool m_Created;
 
         public RenderTexture(int width, int height, int depth)
         {
@@ -28,11 +27,8 @@ namespace UnityEngine
 
         public bool Create()
         {
-            m_Created = true;
             return true;
         }
-
-        public bool IsCreated() { return m_Created; }
 
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer = 0)
         {

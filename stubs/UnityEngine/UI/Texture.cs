@@ -36,13 +36,6 @@ namespace UnityEngine
             return (Color32[])m_Pixels.Clone();
         }
 
-        public Color[] GetPixels()
-        {
-            var result = new Color[m_Pixels.Length];
-            for (int i = 0; i < result.Length; i++) result[i] = m_Pixels[i];
-            return result;
-        }
-
         public void Apply()
         {
         }
