@@ -18,10 +18,6 @@ public static class StringBuilderExt
     public static StringBuilder ConcatFormat<A, B, C, D>(this StringBuilder builder, string format, A arg0, B arg1, C arg2, D arg3)
         where A : IConvertible where B : IConvertible where C : IConvertible where D : IConvertible
     {
-        if (format == null)
-        {
-            throw new ArgumentNullException(nameof(format));
-        }
         int start = 0;
         int i = 0;
         while (i < format.Length)
