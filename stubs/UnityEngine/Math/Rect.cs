@@ -18,50 +18,11 @@ namespace UnityEngine
             this.height = height;
         }
 
-        // Setting a min edge keeps the max edge where it was.
-        public float xMin
-        {
-            get => x;
-            set
-            {
-                float max = xMax;
-                x = value;
-                width = max - value;
-            }
-        }
-
-        public float yMin
-        {
-            get => y;
-            set
-            {
-                float max = yMax;
-                y = value;
-                height = max - value;
-            }
-        }
-
-        public float xMax
-        {
-            get => x + width;
-            set => width = value - x;
-        }
-
-        public float yMax
-        {
-            get => y + height;
-            set => height = value - y;
-        }
-
-        public Vector2 size
-        {
-            get => new Vector2(width, height);
-            set
-            {
-                width = value.x;
-                height = value.y;
-            }
-        }
+        public float xMin => x;
+        public float yMin => y;
+        public float xMax => x + width;
+        public float yMax => y + height;
+        public Vector2 size => new Vector2(width, height);
 
         public Vector2 center => new Vector2(x + width / 2f, y + height / 2f);
 
