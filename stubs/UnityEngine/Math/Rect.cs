@@ -26,12 +26,6 @@ namespace UnityEngine
 
         public Vector2 center => new Vector2(x + width / 2f, y + height / 2f);
 
-        // Min edges inclusive, max edges exclusive.
-        public bool Contains(Vector2 point)
-        {
-            return point.x >= xMin && point.x < xMax && point.y >= yMin && point.y < yMax;
-        }
-
         // Strict: rects that only touch do not overlap.
         public bool Overlaps(Rect other)
         {
