@@ -34,6 +34,33 @@ public class GameplayTests : EngineTest
         Assert.True(a.CompareTo(larger) < 0 && larger.CompareTo(a) > 0);
     }
 
+    // Values stepped with ++ keep their key, so Sort compares them under one key.
+    static void SortsByValue<T>(T first, Func<T, T> next) where T : IComparable<T>
+    {
+        var steps = new List<T> { first };
+        for (int i = 1; i < 256; i++) steps.Add(next(steps[i - 1]));
+        var sorted = steps.ToList();
+        sorted.Sort();
+        Assert.Equal(steps, sorted);
+    }
+
+    [Fact]
+    public void SecuredValuesUnderOneKeySortByValue()
+    {
+        SortsByValue<SceuredInt>(0, x => ++x);
+        SortsByValue<SceuredUint>(0u, x => ++x);
+        SortsByValue<SceuredUlong>(0u, x => ++x);
+        SortsByValue<SceuredFloat>(0f, x => ++x);
+    }
+
+    [Fact]
+    public void SecuredVectorEqualsABoxedSecuredVectorByValue()
+    {
+        var v = new SceuredVector3(1, 2, 3);
+        Assert.True(v.Equals((object)v) && v.Equals((object)new SceuredVector3(1, 2, 3)) && v.Equals((object)new Vector3(1, 2, 3)));
+        Assert.False(v.Equals((object)new SceuredVector3(1, 2, 4)));
+    }
+
     [Fact]
     public void SecuredValuesRoundTripStepAndCompareAcrossKeys()
     {
@@ -181,6 +208,32 @@ public class GameplayTests : EngineTest
         Vector3 tip = TipAfterFrames(centre);
         Assert.True(Vector3.Distance(tip, centre) > 0.7f, $"tip at {tip}");
         Assert.Equal(1f, tip.magnitude, 4);
+    }
+
+    [Fact]
+    public void RaisedSpringChainFallsWithoutFlippingAndKeepsOutOfTheCollider()
+    {
+        var root = new GameObject("plume");
+        root.AddComponent<BoneManager>().m_fG = 0.02f;
+        root.transform.rotation = Quaternion.Euler(0, 0, -45);
+        var c = new GameObject("ear").AddComponent<BoneCollider>();
+        c.m_Offset = new Vector3(-0.97f, 0.26f, 0);
+        c.m_fRadius = 0.15f;
+        var t = Chain(root.transform, 3, (b, i) => b.m_arrayColliders = new[] { c });
+        Vector3 Dir(int i) => t[i + 1].position - t[i].position;
+        var last = Enumerable.Range(0, 3).Select(Dir).ToArray();
+        for (int f = 0; f < 30; f++)
+        {
+            EngineLoop.Tick(1 / 30f);
+            for (int i = 0; i < 3; i++)
+            {
+                // cos 5 degrees: no bone turns further in one frame.
+                Assert.True(Vector3.Dot(last[i], Dir(i)) > 0.996f, $"frame {f}: bone {i} from {last[i]} to {Dir(i)}");
+                last[i] = Dir(i);
+            }
+            Assert.True(Vector3.Distance(t[1].position, c.GetPosition()) >= 0.15f, $"frame {f}: tip at {t[1].position}");
+        }
+        Assert.True(t[3].position.y < 1.9f && Vector3.Distance(t[1].position, c.GetPosition()) < 0.21f);
     }
 
     [Fact]

@@ -133,6 +133,17 @@ public class UiTests : EngineTest
     }
 
     [Fact]
+    public void WebLinkAmongMentionsIsNoPlayerAndStillClicksOnceRebuilt()
+    {
+        string msg = "hello " + At("Bob", "42") + " hi " + At("Ann", "77") + " see " + RichTextTools.AppendWebStr("site", "https://x.com/a");
+        Assert.Equal(new[] { "42", "77" }, RichTextTools.GetAtPlayerIdsUrl(RichTextTools.SetPlayerDescUrlColor(msg, 0)));
+        var c = RichTextTools.GetAnsyicUrl(msg);
+        Assert.Equal(2, c.GetAtPlayerCount());
+        // "hello @Bob hi @Ann " fills the first line, so "site" is the second line's 5th to 8th glyph.
+        Assert.Equal("web|https://x.com/a", Clicks(Rich(c.GetNewFullContent()), (45, -30)).Single());
+    }
+
+    [Fact]
     public void FullContentAddsKeepsAndDropsMentions()
     {
         var c = RichTextTools.GetAnsyicUrl("hi ");

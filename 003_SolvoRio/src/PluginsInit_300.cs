@@ -767,7 +767,7 @@ public static class RichTextTools
 			{
 				string infor = splitArr[i];
 
-				if (infor.Contains("color"))
+				if (i > 0 && splitArr[i - 1].EndsWith("<url=@") && infor.Contains("color"))
 				{
 					// In a mention segment such as "42><color=#47B3FF>@Bob</color></url>", the
 					// text before the first '>' is the id, here "42".
@@ -875,6 +875,8 @@ public static class RichTextTools
 				for (int i = 0; i < splitArr.Length; i++)
 				{
 					string infor = splitArr[i];
+					// A web link keeps the "<url=" that the split took off.
+					if (infor.StartsWith("web|")) infor = "<url=" + infor;
 
 					// A segment holding "@|" is a link value; only the segment right after it, if
 					// it contains '@', becomes a mention.

@@ -54,8 +54,7 @@ namespace BallPhysical
         public bool m_bDebug = true; //DEBUG开关
         private Vector3[] previousCollidersPosWS;
         /// <summary>
-        /// Measured once in Init, so later changes to the child's distance are ignored. It must not
-        /// be zero, because the tip update divides by it.
+        /// Measured once in Init, so later changes to the child's distance are ignored.
         /// </summary>
         private float springLength; //物体和孩子物体的距离长度
         private Quaternion selfOriginalLocalRotation; //物体的原始旋转
@@ -174,7 +173,7 @@ namespace BallPhysical
             //获得目标位置和自身的距离
             var fRealDistance = (currentTipPosWS - selfTransform.position).magnitude; //计算距离
             //得到最终目标位置
-            currentTipPosWS = selfTransform.position + vec3CuToTarget * ((fRealDistance - springLength) / springLength); //计算当前马上需要到达的位置
+            currentTipPosWS = selfTransform.position + vec3CuToTarget * springLength; //计算当前马上需要到达的位置
 
             //接下来的几个方法，控制的是动画参数，服从于最终位置的计算,而不会控制最终的位置结果
 

@@ -39,8 +39,6 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
 
         public int CompareTo(SceuredBool other)
         {
-            // With equal keys, equal encodings mean equal values, so no decoding is needed.
-            if (currentKey == other.currentKey) return hiddenValue.CompareTo(other.hiddenValue);
             return GetRealValue().CompareTo(other.GetRealValue());
         }
 

@@ -76,9 +76,6 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
 
         public int CompareTo(SceuredFloat other)
         {
-            // With equal keys, equal encodings mean equal values. With different keys, both sides
-            // must be decoded.
-            if (currentKey == other.currentKey) return hiddenValue.CompareTo(other.hiddenValue);
             return GetRealValue().CompareTo(other.GetRealValue());
         }
 

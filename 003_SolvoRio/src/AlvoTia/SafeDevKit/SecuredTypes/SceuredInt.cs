@@ -51,9 +51,6 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
 
         public int CompareTo(SceuredInt other)
         {
-            // Equal keys let the encodings stand in for the values. Otherwise both sides are
-            // decoded.
-            if (currentKey == other.currentKey) return hiddenValue.CompareTo(other.hiddenValue);
             return GetRealValue().CompareTo(other.GetRealValue());
         }
 

@@ -61,9 +61,6 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
 
         public int CompareTo(SceuredUlong other)
         {
-            // With equal keys, the hidden values are used directly. Otherwise both sides are
-            // decoded.
-            if (currentKey == other.currentKey) return hiddenValue.CompareTo(other.hiddenValue);
             return GetRealValue().CompareTo(other.GetRealValue());
         }
 

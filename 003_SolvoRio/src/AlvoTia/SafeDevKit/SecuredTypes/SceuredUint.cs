@@ -52,9 +52,6 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
 
         public int CompareTo(SceuredUint other)
         {
-            // Equal keys allow working on the hidden values directly. Different keys need
-            // decoding.
-            if (currentKey == other.currentKey) return hiddenValue.CompareTo(other.hiddenValue);
             return GetRealValue().CompareTo(other.GetRealValue());
         }
 

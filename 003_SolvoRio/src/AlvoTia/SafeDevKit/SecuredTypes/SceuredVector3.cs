@@ -231,8 +231,9 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
 
         public override bool Equals(object other)
         {
-            // Delegates to Vector3.Equals(object), so the result depends on how Vector3 treats the
-            // given object.
+            // A SceuredVector3 is compared by its decoded value; anything else goes to
+            // Vector3.Equals(object).
+            if (other is SceuredVector3 sObj) return Equals(sObj);
             return GetRealValue().Equals(other);
         }
 
