@@ -306,10 +306,11 @@ public class AssetPipelineTests : EngineTest
         Assert.True(File.Exists(Md5Path(x, false)));
 
         AssetsMetaItem a = It("a", 2, "a1", 10, "c"), s = It("s", 1, "s1");
-        Temp.RefreshMetaConfig(Meta(a, c, It("h", 3, "h1"), s, It("code/z", 1, "z1")));
+        Temp.RefreshMetaConfig(Meta(a, It("c", 3, "c1", 10, "h"), It("h", 3, "h1"), It("k", 3, "k1"), s, It("code/z", 1, "z1")));
         Put(Md5Path(s, true));
         Temp.DiffWebNeedDownload(ref list, ref needData);
-        Assert.Equal(new[] { "a.ab_u_a1", "c.ab_u_c1" }, Names(list));
+        // c's own dependency h is queued too.
+        Assert.Equal(new[] { "a.ab_u_a1", "c.ab_u_c1", "h.ab_u_h1" }, Names(list));
         AssertRoute(c, list[1]);
         Assert.True(needData);
         Assert.False(File.Exists(Md5Path(x, false)));

@@ -144,6 +144,11 @@ public class DeviceTests : EngineTest
         Device.channelInfo = null;
         Assert.Equal("test", AppVerToolStart.GetAppChannel());
         Assert.Contains("getChannelInfo()", Device.calls);
+
+        // A PC build has no Android bridge to ask.
+        ResetCaches();
+        Application.platform = RuntimePlatform.WindowsPlayer;
+        Assert.Equal("test", AppVerToolStart.GetAppChannel());
     }
 
     [Fact]

@@ -100,6 +100,9 @@ public class AppVerToolStart
     {
         if (!string.IsNullOrEmpty(m_Channel))
             return m_Channel;
+        // The native channel comes from the Android activity only; elsewhere there is none.
+        if (Application.platform != RuntimePlatform.Android)
+            return m_Channel;
         AndroidJavaClass myClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject m_wanjiaActivity = myClass.GetStatic<AndroidJavaObject>("currentActivity");
         // Only a non-empty result is cached, so a null channel is asked for again on every call.

@@ -5,5 +5,5 @@ public class EnvEditor
     /// <summary>
     /// Login endpoint constant.
     /// </summary>
-    public const string LoginURL = "http://login.service.example/login";
+    public const string LoginURL = "https://login.service.example/login";
 }

@@ -102,10 +102,10 @@ public class MobileInfo
         long availMemorySize = 0;
         try
         {
-            AndroidJavaClass jc1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaClass jc1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             if (jc1 != null)
             {
-                AndroidJavaObject jo2 = jc1.GetStatic<AndroidJavaObject>("currentActivity");
+                using AndroidJavaObject jo2 = jc1.GetStatic<AndroidJavaObject>("currentActivity");
                 if (jo2 != null)
                 {
                     availMemorySize = jo2.Call<long>("getAvailMemory");

@@ -1,6 +1,7 @@
 // Stand-in for Unity's Android bridge (engine stand-in, not Unity's code). A Java class name is
 // looked up among the C# stand-ins in stubs/Android ('$' of a nested class becomes '+'), and its
-// members are called by name through reflection.
+// members are called by name through reflection. As on Unity, the bridge works only while
+// Application.platform is Android.
 using System;
 using System.Linq;
 using System.Reflection;
@@ -26,6 +27,7 @@ namespace UnityEngine
 
         static Type FindClass(string className)
         {
+            if (Application.platform != RuntimePlatform.Android) throw new Exception("AndroidJavaObject is only supported on Android");
             Type t = typeof(AndroidJavaObject).Assembly.GetType(className.Replace('$', '+'));
             if (t == null) throw new Exception("java.lang.ClassNotFoundException: " + className);
             return t;

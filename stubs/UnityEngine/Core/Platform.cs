@@ -12,6 +12,7 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
+        WindowsPlayer = 2,
         WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,

@@ -522,13 +522,12 @@ namespace Fennetro.Resource
         {
             // The visited set stops recursion on cycles and repeats. A name with no entry in the
             // meta config yields null and ends that branch.
-            if (bundleItem == null || isOnLoadDep.ContainsKey(bundleItem.bundleName))
+            if (bundleItem == null || !isOnLoadDep.TryAdd(bundleItem.bundleName, true))
                 return;
 
             string[] dependencies = bundleItem.dependencies;
             for (int j = 0; j < dependencies.Length; j++)
             {
-                isOnLoadDep.TryAdd(dependencies[j], true);
                 deps.Add(dependencies[j]);
                 GetDependenciesBundle(GetBundleMetaInfo(dependencies[j]), ref deps);
             }

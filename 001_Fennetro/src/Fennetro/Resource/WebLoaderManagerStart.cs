@@ -52,6 +52,8 @@ namespace Fennetro.Resource
             }
         }
 
+        // Loaders call this from their own threads, so one runs at a time.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void OnGroupLoaderProcess(int loadedSize)
         {
             m_GroupLoadBytes += loadedSize;

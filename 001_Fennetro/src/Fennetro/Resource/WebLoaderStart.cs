@@ -159,13 +159,17 @@ namespace Fennetro.Resource
                 }
                 request.ContentType = "application/octet-stream";
                 
-                request.BeginGetResponse(OnRecv, null);
+                // Timeout holds only for synchronous requests, so the wait for the response gets it
+                // here: TimeoutCallback aborts the request once it has passed.
+                IAsyncResult result = request.BeginGetResponse(OnRecv, null);
+                System.Threading.ThreadPool.RegisterWaitForSingleObject(result.AsyncWaitHandle, TimeoutCallback, request, request.Timeout, true);
             }
             catch (WebException ex)
             {
                 Debug.Log("[Http] Request Message WebException:\n" + ex.Message);
                 Debug.Log(string.Format("[Http] Request Status WebException:\n{0}", ex.Status));
                 ReportDownloadState("StartLoadWebException", string.Format("{0} Status:{1} curUrl:{2}", ex.Message, ex.Status, url));
+                this.OnLoadOver(false, null);
             }
             catch (Exception e)
             {
@@ -214,9 +218,9 @@ namespace Fennetro.Resource
             {
                 if (timedOut)
                 {
+                    // Abort ends the pending response with an error, and OnRecv retries or fails it.
                     req.Abort();
                     Debug.Log(string.Format("TimeOut state: {0}, timeOut: {1}", state, timedOut));
-                    this.OnLoadOver(false, null);
                 }
             }
         }
