@@ -170,6 +170,7 @@ public class PartTwoTests : EngineTest
         Assert.Equal(7.125f, SafeValueManager.Instance.GetSafeValue(6001), 1e-5f);
         Assert.Equal(-0.5f, SafeValueManager.Instance.GetSafeValue(6002), 1e-5f);
         Assert.Equal(0f, SafeValueManager.Instance.GetSafeValue(6999));
+        Assert.Equal(Mathf.Deg2Rad, manager.Deg2Rad, 1e-4f);
     }
 
     [Fact]

@@ -370,7 +370,7 @@ public enum MainUIFunctionalArea
 {
     /// <summary>
     /// Numbering starts at 1, so the default value 0 names no area. The implicit run reaches
-    /// AsianFes at 24, and Chest continues at 25.
+    /// BattleRoyal at 24; AsianFes takes 27 so it stays apart from Chest at 25.
     /// </summary>
     PrizeCup = 1,
     FindTeam,
@@ -396,7 +396,7 @@ public enum MainUIFunctionalArea
     Rank,
     MusicPlayer,
     BattleRoyal,
-    AsianFes,
+    AsianFes = 27,
     Chest = 25,
     Tournament = 26,
     NewFirstCharge = 33,

@@ -13,9 +13,15 @@ public class FileHelper
     {
         UnityEngine.Debug.Log("<color=green>SaveToLocal type.GetType() path:" + path + " </color>");
         FileStream fs = new FileStream(path, FileMode.Create);
-        fs = ToFileStream(type, fs);
-        fs.Close();
-        fs.Dispose();
+        try
+        {
+            fs = ToFileStream(type, fs);
+        }
+        finally
+        {
+            fs.Close();
+            fs.Dispose();
+        }
     }
 
 
@@ -55,9 +61,16 @@ public class FileHelper
     public static T FileStreamTo<T>(FileStream fs)
     {
         BinaryFormatter bfr = new BinaryFormatter();
-        T res = (T)bfr.Deserialize(fs);
-        fs.Close();
-        fs.Dispose();
+        T res;
+        try
+        {
+            res = (T)bfr.Deserialize(fs);
+        }
+        finally
+        {
+            fs.Close();
+            fs.Dispose();
+        }
         return res;
     }
 }

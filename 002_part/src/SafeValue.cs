@@ -53,7 +53,8 @@ public class SafeValueManager : Singleton<SafeValueManager>
 {
     public SafeSingle CaDis { get; set; }
     public SafeSingle CaODis { get; set; }
-    public SafeSingle Deg2Rad { get; set; }
+    // A plain float: SafeSingle keeps only whole thousandths, too coarse for so small a factor.
+    public float Deg2Rad { get; set; }
     public SafeSingle[] Arrary;
     Dictionary<int, SafeSingle> safeSingleDic;
     int caODisSeed = 123178;
