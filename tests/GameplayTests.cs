@@ -61,6 +61,12 @@ public class GameplayTests : EngineTest
         Assert.False(v.Equals((object)new SceuredVector3(1, 2, 4)));
     }
 
+    [Serializable]
+    public class SavedUlong
+    {
+        public SceuredUlong value;
+    }
+
     [Fact]
     public void SecuredValuesRoundTripStepAndCompareAcrossKeys()
     {
@@ -73,6 +79,8 @@ public class GameplayTests : EngineTest
         SceuredUlong ul = 4000000000u;
         ul++;
         Assert.Equal(4000000001UL, (ulong)ul);
+        var saved = JsonUtility.FromJson<SavedUlong>(JsonUtility.ToJson(new SavedUlong { value = ulong.MaxValue - 1 }));
+        Assert.Equal(ulong.MaxValue - 1, (ulong)saved.value);
         SceuredFloat f = 2.5f;
         f++; f--; f--;
         Assert.Equal(1.5f, (float)f);
@@ -111,6 +119,8 @@ public class GameplayTests : EngineTest
             long key = RandomGenerator.NextLong(0x6666666666666666, long.MaxValue);
             Assert.InRange(key, 0x6666666666666666, long.MaxValue - 1);
             Assert.InRange(RandomGenerator.NextLong(10, 20), 10, 19);
+            Assert.InRange(RandomGenerator.NextLong(-10, 10), -10, 9);
+            Assert.InRange(RandomGenerator.NextLong(0x170000000, 0x210000000), 0x170000000, 0x20FFFFFFF);
         }
     }
 
@@ -158,6 +168,22 @@ public class GameplayTests : EngineTest
         Assert.True(lastY < -0.3f);
         Assert.Equal(0.01f, t[1].GetComponent<BoneAnimate>().m_fStiffnessForce);
         Eq(new Vector3(-2, 0, 5), s[2].position);
+    }
+
+    [Fact]
+    public void SpringTipKeepsMomentumUnlessDraggedAndHoldsThroughAPausedFrame()
+    {
+        var root = new GameObject("tassel");
+        root.AddComponent<BoneManager>().m_fG = 0.02f;
+        var free = Chain(root.transform, 1, (b, i) => b.m_fDragForce = 0);
+        var held = Chain(root.transform, 1, (b, i) => b.m_fDragForce = 1);
+        Frames(5, 1 / 30f);
+        Assert.True(free[1].position.y < held[1].position.y - 0.05f, $"free {free[1].position}, held {held[1].position}");
+
+        // A paused frame (delta 0) moves the held tip one small push, not back to rest.
+        var before = held[1].position;
+        EngineLoop.Tick(0);
+        Assert.True(Vector3.Distance(before, held[1].position) < 0.05f, $"from {before} to {held[1].position}");
     }
 
     [Fact]
@@ -610,6 +636,22 @@ public class GameplayTests : EngineTest
         Assert.Empty(RenderTexture.heldTemporaries);
         EngineLoop.Tick(0.1f);
         Assert.Empty(ScriptableRenderContext.lastFrame.draws);
+    }
+
+    [Fact]
+    public void ShadowAgentDrawsAndRestoresEachSubmeshWithAShadowPass()
+    {
+        var r = Body("hero", Vector3.zero);
+        r.sharedMaterials = new[] { new Material(new Shader("Lit", "ShadowCaster")), new Material(new Shader("Lit", "ShadowCaster")) };
+        var agent = new GameObject("shadows").AddComponent<PerObjectShadowAgent>();
+        agent.SetQuality(2);
+        agent.SetLight(new GameObject("sun").AddComponent<Light>());
+        agent.SetUpRenders(new[] { r });
+        EngineLoop.Tick(0.1f);
+        Assert.Equal(new[] { 0, 1 }, ScriptableRenderContext.lastFrame.draws.Select(d => d.submeshIndex));
+
+        agent.CleanUpRenders(new[] { r });
+        Assert.All(r.materials, m => Assert.True(m.GetShaderPassEnabled("ShadowCaster")));
     }
 
     [Fact]

@@ -149,7 +149,7 @@ public class UiTests : EngineTest
         var c = RichTextTools.GetAnsyicUrl("hi ");
         c.OnAddAtPlayer("Bob", 42);
         Assert.Equal("hi @Bob", c.simpleCotent);
-        Assert.Equal(2, c.specContents[0].startIndex);
+        Assert.Equal(3, c.specContents[0].startIndex);
         Assert.True(c.IsExistPlayerName("Bob"));
         Assert.False(c.IsExistPlayerName("Ann"));
         c.OnSetNewSimpleContent("hi @Bob!");
@@ -158,6 +158,9 @@ public class UiTests : EngineTest
         c.OnSetNewSimpleContent("hi @Bo");
         Assert.Equal(0, c.GetAtPlayerCount());
         Assert.Equal("hi @Bo", c.fullContent);
+
+        var twice = RichTextTools.GetAnsyicUrl(At("Bob", "42") + " " + At("Bob", "42"));
+        Assert.Equal(At("Bob", "Bob") + " " + At("Bob", "Bob"), twice.GetNewFullContent());
     }
 
     [Fact]
@@ -344,6 +347,11 @@ public class UiTests : EngineTest
         Assert.Equal(1, m.modelParent.transform.childCount);
         m.MakerGO(1, null);
         Assert.Equal("Other(Clone)", m.gos[0].name);
+
+        // Cleared entries give up their slots in the same frame.
+        m.ClearAllGOs();
+        m.MakerGO(2, null);
+        Assert.Equal(new[] { V(0, 0), V(-1, 0) }, Shown(m));
     }
 
     [Fact]

@@ -116,9 +116,8 @@ public class PerObjectShadowAgent : MonoBehaviour
 			if (pass == -1)
 				continue;
 
-			// Keeps one entry per renderer. When several submeshes have a ShadowCaster pass, the
-			// last one wins.
-			shadowRenderDatas.RemoveAll((data) => data.renderer == r);
+			// Keeps one entry per renderer submesh, so each one with a ShadowCaster pass is drawn.
+			shadowRenderDatas.RemoveAll((data) => data.renderer == r && data.submeshIndex == i);
 
 			var srd = new ShadowRenderData()
 			{
@@ -297,8 +296,8 @@ public class PerObjectShadowAgent : MonoBehaviour
     #region  供外部调用
     public void CleanUpRenders(SkinnedMeshRenderer[] renders = null)
 	{
-		if (this.qualityLevel <= 1)
-			return;
+		// Runs whatever the quality now is, so renderers registered at a higher level get their
+		// ShadowCaster pass back.
 		if (renders == null || renders.Length == 0)
 			return;
 
@@ -319,12 +318,14 @@ public class PerObjectShadowAgent : MonoBehaviour
 
 		int index = shadowRenderDatas.FindIndex(0, (data) => data.renderer == r);
 
-		if (index >= 0)
+		// One entry per submesh, so every entry of the renderer is cleaned up.
+		while (index >= 0)
 		{
 			var data = shadowRenderDatas[index];
 			CleanUpMateral(data.material);
 
 			shadowRenderDatas.RemoveAt(index);
+			index = shadowRenderDatas.FindIndex(0, (data) => data.renderer == r);
 		}
 	}
 	void CleanUpMateral(Material mat)

@@ -1053,8 +1053,10 @@ public class AtPlayerFullContent
 		{
 			AtPlayerSpecContent childAt = this.specContents[i];
 
-			// Replace swaps every occurrence, not only the one at startIndex. Each mention is
-			// applied to the output of the one before it.
+			// Replace swaps every occurrence, not only the one at startIndex, so a name that an
+			// earlier mention already replaced is not replaced again inside its markup.
+			if (this.specContents.FindIndex(s => s.simpleContent == childAt.simpleContent) < i)
+				continue;
 			newSimpleContent = newSimpleContent.Replace(childAt.simpleContent, childAt.fullContent);
 		}
 
@@ -1071,9 +1073,9 @@ public class AtPlayerFullContent
 		AtPlayerSpecContent spcKey = new AtPlayerSpecContent();
 		spcKey.simpleContent = simpleCont;
 
-		// startIndex is one less than the current length, e.g. 2 for a 3-character text; the
-		// mention itself is appended after.
-		spcKey.startIndex = this.simpleCotent.Length - 1;
+		// startIndex is the current length, where the mention is appended, e.g. 3 for a
+		// 3-character text.
+		spcKey.startIndex = this.simpleCotent.Length;
 		spcKey.length = simpleCont.Length;
 		// Unlike mentions parsed by GetAnsyicUrl, this one keeps the real id.
 		spcKey.fullContent = RichTextTools.AppendAtStr(pPlayerName, pUseId.ToString());

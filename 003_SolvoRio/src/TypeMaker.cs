@@ -414,7 +414,9 @@ public class TypeMaker : MonoBehaviour
         // between are picked up.
         Timer.Global.After(1.0f, delegate ()
          {
-             RefreshGrid();
+             // The panel may be destroyed by then.
+             if (this != null)
+                 RefreshGrid();
          });
     }
 
@@ -654,8 +656,10 @@ public class TypeMaker : MonoBehaviour
     {
         for (int i = 0; i < gos.Count; i++)
         {
-            // Destroy takes effect at the end of the frame, so a refresh in the same frame still
-            // counts these children.
+            // Destroy takes effect at the end of the frame, so each entry is hidden first and a
+            // refresh in the same frame no longer counts it.
+            if (gos[i] != null)
+                gos[i].SetActive(false);
             GameObject.Destroy(gos[i]);
         }
         gos.Clear();

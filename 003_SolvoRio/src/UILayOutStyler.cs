@@ -239,11 +239,10 @@ public class UILayOutStyler : MonoBehaviour
         }
 
         // 添加间距
-        sumWidth += space * (activeIndex - 1);
-        sumHeight += space * (activeIndex - 1);
+        sumWidth += space * Mathf.Max(activeIndex - 1, 0);
+        sumHeight += space * Mathf.Max(activeIndex - 1, 0);
 
-        // The sums include one gap between each pair of cells. With no active children both sums
-        // become -space, and that value reaches the parent size when pNeedSetRect is set.
+        // The sums include one gap between each pair of cells; with no active children they stay 0.
         Vector3 startPos = Vector3.zero;
 
         // Centred types start half the total before the origin; the other types start at the

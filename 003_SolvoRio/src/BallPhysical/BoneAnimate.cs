@@ -123,10 +123,9 @@ namespace BallPhysical
             if (m_arrayColliders != null)
             {
                 //分配动态数组
-                previousCollidersPosWS = new Vector3[MaxCollidersCount];
+                previousCollidersPosWS = new Vector3[Mathf.Max(MaxCollidersCount, m_arrayColliders.Length)];
 
-                // The history array has MaxCollidersCount slots, so at most six colliders are
-                // supported.
+                // The history array has a slot for every collider, and at least MaxCollidersCount.
                 for (int i = 0; i < m_arrayColliders.Length; i++)
                 {
                     // Null entries are skipped here but end the collision loop early.
@@ -154,19 +153,19 @@ namespace BallPhysical
             selfTransform.localRotation = selfOriginalLocalRotation;
 
             //保存记录上一帧的当前最终位置坐标
-            previousTipPosWS = currentTipPosWS;
+            var vec3LastTipPosWS = currentTipPosWS;
 
             //计算移动向量
             //计算物理控制参数,根据不同参数得到不同的最终方位坐标
-            float deltaTime = Time.deltaTime * Time.deltaTime;
             // This is computed after resetting to the rest local rotation, so stiffness pulls
-            // along the rest axis under the parent's current pose. The name deltaTime holds dt
-            // squared, and dividing then multiplying by it cancels, so the push per update ignores
-            // frame time. Example: stiffness 0.01, spring (0,-0.0001,0) and m_fG 0.02 give
-            // rest-axis*0.01 plus (0,-0.0201,0).
-            var vec3Move = (selfTransform.rotation * (m_vec3BoneAxis * m_fStiffnessForce) + m_vec3SpringForce - new Vector3(0.0f, springManager.m_fG, 0.0f)) / deltaTime; //计算移动向量
+            // along the rest axis under the parent's current pose. The push per update ignores
+            // frame time, so a paused frame (delta 0) still gives a finite step. Example: stiffness
+            // 0.01, spring (0,-0.0001,0) and m_fG 0.02 give rest-axis*0.01 plus (0,-0.0201,0).
+            var vec3Move = selfTransform.rotation * (m_vec3BoneAxis * m_fStiffnessForce) + m_vec3SpringForce - new Vector3(0.0f, springManager.m_fG, 0.0f); //计算移动向量
             //计算当前的目标位置
-            currentTipPosWS = currentTipPosWS - previousTipPosWS + currentTipPosWS + vec3Move * deltaTime * moveSpeed * objectScale; //以上一帧的目标位置为基础，加上最新移动向量
+            // The tip keeps last update's velocity, damped by m_fDragForce (1 or more keeps none).
+            currentTipPosWS = (currentTipPosWS - previousTipPosWS) * Mathf.Clamp01(1.0f - m_fDragForce) + currentTipPosWS + vec3Move * moveSpeed * objectScale; //以上一帧的目标位置为基础，加上最新移动向量
+            previousTipPosWS = vec3LastTipPosWS;
 
             //得到自身目标位置的朝向 
             var vec3CuToTarget = (currentTipPosWS - selfTransform.position).normalized; //获取方位

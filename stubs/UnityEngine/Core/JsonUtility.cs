@@ -68,7 +68,9 @@ namespace UnityEngine
             if (t == typeof(string)) return node.GetValueKind() == JsonValueKind.String ? node.GetValue<string>() : node.ToJsonString();
             if (t == typeof(bool)) return node.GetValue<bool>();
             if (t.IsEnum) return Enum.ToObject(t, node.GetValue<long>());
-            if (t.IsPrimitive) return Convert.ChangeType(node.GetValue<double>(), t, CultureInfo.InvariantCulture);
+            if (t == typeof(float) || t == typeof(double)) return Convert.ChangeType(node.GetValue<double>(), t, CultureInfo.InvariantCulture);
+            // Whole numbers go through decimal, which keeps all 64 bits.
+            if (t.IsPrimitive) return Convert.ChangeType(node.GetValue<decimal>(), t, CultureInfo.InvariantCulture);
             if (t.IsArray || (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)))
             {
                 Type et = t.IsArray ? t.GetElementType() : t.GetGenericArguments()[0];

@@ -35,21 +35,13 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         public static long NextLong(long min, long max)
         {
             if (instance == null) SetupInstance();
-            // The high 32 bits come from the high halves of min and max. The upper bound is
-            // exclusive, as in Random.Next.
-            long result = instance.Next((int)(min >> 32), (int)(max >> 32));
+            // Two 32-bit draws make a 64-bit number, which is taken modulo the width of the range
+            // and added to min. The upper bound is exclusive, as in Random.Next.
+            long result = instance.Next(int.MinValue, int.MaxValue);
             result <<= 32;
-            int lowMin = (int)min;
-            int lowMax = (int)max;
-            // If the low half of min is above the low half of max, the low 32 bits are drawn from
-            // the whole int range instead.
-            if (lowMin > lowMax)
-            {
-                lowMin = int.MinValue;
-                lowMax = int.MaxValue;
-            }
-            result |= (uint)instance.Next(lowMin, lowMax);
-            return result;
+            result |= (uint)instance.Next(int.MinValue, int.MaxValue);
+            ulong range = (ulong)(max - min);
+            return range == 0 ? min : min + (long)((ulong)result % range);
         }
     }
 }

@@ -51,6 +51,7 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         {
             if (obj == null) return 1;
             if (obj is bool) return CompareTo((bool)obj);
+            if (obj is SceuredBool) return CompareTo((SceuredBool)obj);
             throw new ArgumentException("Argument not bool");
         }
 

@@ -137,6 +137,7 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         {
             if (obj == null) return 1;
             if (obj is float) return CompareTo((float)obj);
+            if (obj is SceuredFloat) return CompareTo((SceuredFloat)obj);
             throw new ArgumentException("Argument not float");
         }
 

@@ -87,6 +87,7 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         {
             if (obj == null) return 1;
             if (obj is int) return CompareTo((int)obj);
+            if (obj is SceuredInt) return CompareTo((SceuredInt)obj);
             throw new ArgumentException("Argument not int");
         }
 

@@ -9,16 +9,12 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
     [Serializable]
     public struct SceuredUlong : IEquatable<SceuredUlong>, IComparable<SceuredUlong>, IComparable<ulong>, IComparable
     {
-        /// <summary>
-        /// These fields carry no SerializeField attribute, so Unity does not serialize them.
-        /// </summary>
-        private ulong currentKey;
-        private ulong hiddenValue;
+        [SerializeField] private ulong currentKey;
+        [SerializeField] private ulong hiddenValue;
 
         private SceuredUlong(ulong value)
         {
-            // NextLong builds the key from two 32-bit draws. The high half comes from 0x66666666
-            // up to, but not including, 0x7FFFFFFF.
+            // The key comes from 0x6666666666666666 up to, but not including, long.MaxValue.
             currentKey = (ulong)RandomGenerator.NextLong(
                 0x6666666666666666,
                 long.MaxValue);
@@ -73,6 +69,7 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         {
             if (obj == null) return 1;
             if (obj is ulong) return CompareTo((ulong)obj);
+            if (obj is SceuredUlong) return CompareTo((SceuredUlong)obj);
             throw new ArgumentException("Argument not ulong");
         }
 
@@ -100,10 +97,7 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
             return GetRealValue().Equals(other);
         }
 
-        /// <summary>
-        /// The source type here is uint, which is widened to ulong before encoding.
-        /// </summary>
-        public static implicit operator SceuredUlong(uint value)
+        public static implicit operator SceuredUlong(ulong value)
         {
             return new SceuredUlong(value);
         }

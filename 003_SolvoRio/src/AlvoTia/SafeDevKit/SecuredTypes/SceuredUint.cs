@@ -88,6 +88,7 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         {
             if (obj == null) return 1;
             if (obj is uint) return CompareTo((uint)obj);
+            if (obj is SceuredUint) return CompareTo((SceuredUint)obj);
             throw new ArgumentException("Argument not uint");
         }
 
