@@ -103,10 +103,10 @@ public class AppVerToolStart
         // The native channel comes from the Android activity only; elsewhere there is none.
         if (Application.platform != RuntimePlatform.Android)
             return m_Channel;
-        AndroidJavaClass myClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject m_wanjiaActivity = myClass.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
         // Only a non-empty result is cached, so a null channel is asked for again on every call.
-        m_Channel = m_wanjiaActivity.Call<string>("getChannelInfo");
+        m_Channel = activity.Call<string>("getChannelInfo");
         return m_Channel;
     }
 

@@ -52,7 +52,7 @@ public static class AssetsHelperInit
 	/// <summary>
 	/// Only the file's existence is checked; the md5 and length arguments do not affect the result.
 	/// </summary>
-	public static bool CheckLocalBundleFine(string filePath, string verMd5, int verLenght)
+	public static bool CheckLocalBundleFine(string filePath, string verMd5, int verLength)
 	{
 		if(File.Exists(filePath))
 		{
@@ -78,7 +78,7 @@ public static class AssetsHelperInit
 			return;
 		}
 		// An empty or null md5 gives an empty array, so nothing is appended.
-		byte[] position = StringToBytes_ASCII(md5);
+		byte[] md5Bytes = StringToBytes_ASCII(md5);
 		try
 		{
 			using(Stream stream = File.Open(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
@@ -86,7 +86,7 @@ public static class AssetsHelperInit
 				// The ASCII md5 is appended after the bundle's last byte, so the file grows by the
 				// md5 length on every call.
 				stream.Seek(0, SeekOrigin.End);
-				stream.Write(position, 0, position.Length);
+				stream.Write(md5Bytes, 0, md5Bytes.Length);
 			}
 		}
 		catch(System.Exception ex)
@@ -99,7 +99,7 @@ public static class AssetsHelperInit
 	/// Layout: count, then per item load, size, file, bundleName, md5, a res count with strings,
 	/// and a dependency count with strings. It must match SaveMetaConfig field for field.
 	/// </summary>
-	public static Fennetro.Resource.AssetsMetaConfig ReadMetaConfig(byte[] bytes)
+	public static AssetsMetaConfig ReadMetaConfig(byte[] bytes)
 	{
 		var metaConfig = new AssetsMetaConfig();
 		var ms = new Effect_MemoryStream(bytes);
@@ -201,16 +201,16 @@ public static class AssetsHelperInit
 		return text.Replace(' ', '-').Replace(',', '.').Replace('|', '^');
 	}
 
-	public static void CopyFile(string formPath, string toPath)
+	public static void CopyFile(string fromPath, string toPath)
 	{
-		if (!File.Exists(formPath))
+		if (!File.Exists(fromPath))
 		{
-			Debug.Log("<color=red>file not exist: " + formPath + "</color>");
+			Debug.Log("<color=red>file not exist: " + fromPath + "</color>");
 			return;
 		}
 		try
 		{
-			Debug.Log("<color=yellow>CopyFile : " + formPath + " -> " + toPath + "</color>");
+			Debug.Log("<color=yellow>CopyFile : " + fromPath + " -> " + toPath + "</color>");
 			var dir = Path.GetDirectoryName(toPath);
 
 			if (!Directory.Exists(dir))
@@ -218,7 +218,7 @@ public static class AssetsHelperInit
 				Directory.CreateDirectory(dir);
 			}
 
-			File.Copy(formPath, toPath, true);
+			File.Copy(fromPath, toPath, true);
 
 		}
 		catch (System.Exception ex)
@@ -331,9 +331,9 @@ public static class AssetsHelperInit
 		File.Delete(path);
 	}
 
-	public static void MoveFile(string formPath, string toPath)
+	public static void MoveFile(string fromPath, string toPath)
 	{
-		if (!File.Exists(formPath))
+		if (!File.Exists(fromPath))
 		{
 			return;
 		}
@@ -349,8 +349,8 @@ public static class AssetsHelperInit
 
 			// Copy then delete, not a move, so an existing target is overwritten; if the delete
 			// fails the source stays behind.
-			File.Copy(formPath, toPath, true);
-			File.Delete(formPath);
+			File.Copy(fromPath, toPath, true);
+			File.Delete(fromPath);
 		}
 		catch (System.Exception ex)
 		{

@@ -31,8 +31,7 @@ public class EffectBytesHelperStart
                 ms.WriteInt(resCnt);
                 for (int j = 0; j < resCnt; ++j)
                 {
-                    string res = item.res[j];
-                    ms.WriteUTF8String(res);
+                    ms.WriteUTF8String(item.res[j]);
                 }
             }
 	        else
@@ -46,8 +45,7 @@ public class EffectBytesHelperStart
                 ms.WriteInt(depCnt);
                 for (int j = 0; j < depCnt; ++j)
                 {
-                    string dep = item.dependencies[j];
-                    ms.WriteUTF8String(dep);
+                    ms.WriteUTF8String(item.dependencies[j]);
                 }
             }
             else
@@ -55,8 +53,7 @@ public class EffectBytesHelperStart
                 ms.WriteInt(0);
             }
         }
-        byte[] tempBytes = ms.ToArray();
-        CreateFile(path, tempBytes);
+        CreateFile(path, ms.ToArray());
     }
     /// <summary>
     /// 从文本文件中读取字符串
@@ -139,10 +136,10 @@ public class EffectBytesHelperStart
         {
             curOffset += ms.Position;
             stream.Seek(curOffset, SeekOrigin.Begin);
-            var readedLen = stream.Read(buffer, 0, buffer.Length);
+            var readLen = stream.Read(buffer, 0, buffer.Length);
             // ResetRead is given the number of bytes actually read, so a short read near the end
             // of the file is honoured.
-            ms.ResetRead(readedLen);
+            ms.ResetRead(readLen);
         }
         return curOffset;
     }

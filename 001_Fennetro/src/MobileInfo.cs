@@ -5,8 +5,8 @@ using UnityEngine;
 public class MobileInfo
 {
 
-    private const string miui13Diveice = "1e4a1b03d1b6cd8a174a826f76e009f4";
-    private const string OS9Diveice = "da74407413c3d3a89ee77309d47d8f4c";
+    private const string miui13Device = "1e4a1b03d1b6cd8a174a826f76e009f4";
+    private const string OS9Device = "da74407413c3d3a89ee77309d47d8f4c";
 
     public static string LoginClientKey
     {
@@ -34,7 +34,7 @@ public class MobileInfo
 
                 // These two known identifiers are replaced by a random id and saved, so devices
                 // that report them do not share one id.
-                if (_diviceInfo.Equals(miui13Diveice) || _diviceInfo.Equals(OS9Diveice))
+                if (_diviceInfo.Equals(miui13Device) || _diviceInfo.Equals(OS9Device))
                 {
                     _diviceInfo = getRandomDeviceInfo();
                     PlayerPrefs.SetString(LoginClientKey, _diviceInfo);
@@ -57,13 +57,13 @@ public class MobileInfo
         // comma-separated part is used, with quotes and braces trimmed.
         if (info.Contains("{"))
         {
-            string[] info1 = info.Split(',');
-            if (info1.Length > 1)
+            string[] parts = info.Split(',');
+            if (parts.Length > 1)
             {
-                string[] info2 = info1[1].Split(':');
-                if (info2.Length > 1)
+                string[] keyValue = parts[1].Split(':');
+                if (keyValue.Length > 1)
                 {
-                    info = info2[1].Trim(new char[] { '\"', '}' });
+                    info = keyValue[1].Trim(new char[] { '\"', '}' });
                 }
             }
         }
@@ -102,13 +102,13 @@ public class MobileInfo
         long availMemorySize = 0;
         try
         {
-            using AndroidJavaClass jc1 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            if (jc1 != null)
+            using AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            if (unityPlayer != null)
             {
-                using AndroidJavaObject jo2 = jc1.GetStatic<AndroidJavaObject>("currentActivity");
-                if (jo2 != null)
+                using AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+                if (activity != null)
                 {
-                    availMemorySize = jo2.Call<long>("getAvailMemory");
+                    availMemorySize = activity.Call<long>("getAvailMemory");
                     // Converts bytes to MB; any failure leaves 0.
                     availMemorySize = availMemorySize / 1024 / 1024;
                 }

@@ -92,32 +92,32 @@ public class NativeCallHelper
     /// </summary>
     public void ReadAndCopBytes(string filePath, bool bundlemd5)
     {
-        string staticStoragePath = Fennetro.Resource.AssetDomain.Sandbox(filePath);
+        string staticStoragePath = AssetDomain.Sandbox(filePath);
         string staticSourcePath = PlatformToolStart.PlatformString + "/" + filePath;
 
         string sandboxExportDir_new = "";
-        string b1 = "";
+        string md5 = "";
         if (filePath.Contains("_u_"))
         {
             sandboxExportDir_new = staticStoragePath.Substring(0, staticStoragePath.LastIndexOf("_u_"));
-            b1 = filePath.Substring(filePath.LastIndexOf("_u_") + 3);
+            md5 = filePath.Substring(filePath.LastIndexOf("_u_") + 3);
         }
 
         else
             sandboxExportDir_new = staticStoragePath;
 
-        string d = System.IO.Path.GetDirectoryName(sandboxExportDir_new);
+        string dir = Path.GetDirectoryName(sandboxExportDir_new);
 
-        if (!System.IO.Directory.Exists(d))
+        if (!Directory.Exists(dir))
         {
-            System.IO.Directory.CreateDirectory(d);
+            Directory.CreateDirectory(dir);
         }
 
         // The packaged file goes to its sandbox path without the "_u_<md5>" suffix; the md5 is
         // appended to the copy when asked.
-        System.IO.File.WriteAllBytes(sandboxExportDir_new, LoadBytes_Native(staticSourcePath));
-        if (bundlemd5 && b1 != "")
-            AssetsHelperInit.WriteBundleMd5(sandboxExportDir_new, b1);
+        File.WriteAllBytes(sandboxExportDir_new, LoadBytes_Native(staticSourcePath));
+        if (bundlemd5 && md5 != "")
+            AssetsHelperInit.WriteBundleMd5(sandboxExportDir_new, md5);
     }
 
 
@@ -137,10 +137,8 @@ public class NativeCallHelper
     public void MoveStreamAssetbundle()
     {
         string target = "android";
-        string sPath1 = "/bundles";
-        target = "android";
-        sPath1 = "/bundles";
-        m_AndroidJavaObject.Call("MoveStreamAssetbundle", target, sPath1);
+        string bundlePath = "/bundles";
+        m_AndroidJavaObject.Call("MoveStreamAssetbundle", target, bundlePath);
     }
 
 
@@ -193,13 +191,13 @@ public class NativeCallHelper
     //获取原生层返回的net和res字段
     public void GetResDomain()
     {
-        // Expects "net|res", e.g. "in|2" sets Net to In and Res to 2; without a '|' the b[1]
+        // Expects "net|res", e.g. "in|2" sets Net to In and Res to 2; without a '|' the parts[1]
         // access throws, and a non-numeric part leaves Res at 0.
         string resstr = m_AndroidJavaObject.Call<string>("GetResDomain");
         Debug.Log("====== [NativeCallHelper] GetResDomain :" + resstr);
-        string[] b = resstr.Split('|');
-        string net = b[0];
-        int.TryParse(b[1], out int res);
+        string[] parts = resstr.Split('|');
+        string net = parts[0];
+        int.TryParse(parts[1], out int res);
 
         // Any net text containing "in" counts as In, everything else as Out.
         if (net.Contains("in"))
@@ -317,15 +315,15 @@ public class NativeCallHelper
     public byte[] AndroidLoadBytes(string path)
     {
         UnityEngine.Debug.Log("====== [NativeCallHelper] AndroidLoadBytes path:" + path);
-        String text = m_AndroidJavaObject.Call<string>("LoadAssetbundleText", path);
+        string text = m_AndroidJavaObject.Call<string>("LoadAssetbundleText", path);
         // A null text from the native side makes GetBytes throw rather than return an empty array.
-        return System.Text.Encoding.UTF8.GetBytes(text);
+        return Encoding.UTF8.GetBytes(text);
     }
     public void AndroidMoveStreamAssetbundle()
     {
         string target = "android";
-        string sPath1 = "/bundles";
-        m_AndroidJavaObject.Call("MoveStreamAssetbundle", target, sPath1);
+        string bundlePath = "/bundles";
+        m_AndroidJavaObject.Call("MoveStreamAssetbundle", target, bundlePath);
     }
     public bool AndroidCheckAssetExist(string filePath)
     {

@@ -1,4 +1,4 @@
-namespace SevenZipLocal
+namespace SevenZip
 {
     /// <summary>
     /// Ids of the coder properties given to ISetCoderProperties.

@@ -1,4 +1,4 @@
-namespace SevenZipLocal
+namespace SevenZip
 {
 	using System.IO;
 

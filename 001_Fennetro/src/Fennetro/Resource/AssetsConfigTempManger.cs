@@ -19,17 +19,17 @@ namespace Fennetro.Resource
             set => m_AssetsVerConfig = value;
         }
 
-        private string m_SandBoxVerFilePath;
+        private string m_SandBoxTempVerFilePath;
         //沙盒临时ver配置地址
         public string SandBoxTempVerFilePath
         {
             get
             {
-                if (string.IsNullOrEmpty(m_SandBoxVerFilePath))
+                if (string.IsNullOrEmpty(m_SandBoxTempVerFilePath))
                 {
-                    m_SandBoxVerFilePath = AssetDomain.SandboxTemp(AssetDomain.VerConfigName);
+                    m_SandBoxTempVerFilePath = AssetDomain.SandboxTemp(AssetDomain.VerConfigName);
                 }
-                return m_SandBoxVerFilePath;
+                return m_SandBoxTempVerFilePath;
             }
         }
         private int m_TotalNeedLoadSize ;
@@ -60,13 +60,13 @@ namespace Fennetro.Resource
 
             // The ver is written to disk only when parsing reports a result above zero, so a bad
             // download never replaces the staged file.
-            bool sucess = m_AssetsVerConfig.InitVerConfig(bytes, true) > 0;
-            if (sucess)
+            bool success = m_AssetsVerConfig.InitVerConfig(bytes, true) > 0;
+            if (success)
             {
                 //存入本地的是原始流的数据
                 AssetsHelperInit.SaveLocalFile(SandBoxTempVerFilePath, bytes);
             }
-            return sucess;
+            return success;
         }
 
         public void RefreshMetaConfig(byte[] configData)
@@ -189,8 +189,8 @@ namespace Fennetro.Resource
             {
                 //只考虑1级依赖
                 if (isOnLoadDep.ContainsKey(item.bundleName)
-                    || (item.load <= 3 &&
-                    (item.load <= 1 ||
+                    || (item.load <= (int)AssetsMetaDefine.LoadOrder.Normal &&
+                    (item.load <= (int)AssetsMetaDefine.LoadOrder.Setup ||
                     (!Singleton<AssetsConfigManger>.Instance.AssetsVerConfig.MetaConfig.bundleNameDic.TryGetValue(item.bundleName, out var userItem) || !userItem.md5.Equals(item.md5)))))
                 {
                     bool sandboxTempExist = TryGetSandboxTempBundlePath(item, out string sandboxTempPath);
@@ -201,7 +201,7 @@ namespace Fennetro.Resource
                     {
                         AssetsHelperInit.MoveFile(sandboxTempPath, item.SandboxURL);
                     }
-                    else if (!sandboxExist && !sandboxTempExist && item.load <= 1)
+                    else if (!sandboxExist && !sandboxTempExist && item.load <= (int)AssetsMetaDefine.LoadOrder.Setup)
                     {
                          Debug.Log($"<color=red>=== [AssetsConfigTempManger] CheckCoverMetaItemFile !sandboxExist && !sandboxTempExist file: {item.file}</color>");
                         success = false;
@@ -337,7 +337,7 @@ namespace Fennetro.Resource
                     continue;
 
                 //非setup情况下对比change 
-                if (item.load > 1)
+                if (item.load > (int)AssetsMetaDefine.LoadOrder.Setup)
                 {                    
                     if (Singleton<AssetsConfigManger>.Instance.AssetsVerConfig.MetaConfig.bundleNameDic.TryGetValue(item.bundleName, out var userDataItem)
                     && userDataItem.md5.Equals(item.md5))
@@ -385,7 +385,7 @@ namespace Fennetro.Resource
                     if (!alineDownloadDict.ContainsKey(item.bundleName) && alineDependDownloadDict.ContainsKey(item.bundleName))
                     {
                         bool sandboxExist = AssetsHelperInit.CheckLocalBundleFine(item.SandboxURL, item.md5, item.size);
-                        bool sandboxTempExist = CheckSandboxTempBundleFine(item); ;
+                        bool sandboxTempExist = CheckSandboxTempBundleFine(item);
                         if (!sandboxExist && !sandboxTempExist)
                         {
                             var routeInfo = CreateTempRouteInfo(item);

@@ -57,7 +57,7 @@ namespace Fennetro.Resource
         public void OnGroupLoaderProcess(int loadedSize)
         {
             m_GroupLoadBytes += loadedSize;
-            float process = (float)m_GroupLoadBytes / (float)m_GroupTotalBytes;
+            float process = (float)m_GroupLoadBytes / m_GroupTotalBytes;
             if (process - m_GroupProcess < 0.001f)
             {
                 return;

@@ -148,7 +148,7 @@ namespace Fennetro.Resource
                 
             try
             {
-                request = (HttpWebRequest)WebRequest.CreateHttp(url);
+                request = WebRequest.CreateHttp(url);
                 request.KeepAlive = false;
                 request.Timeout = 10000;
                 request.Method = "Get";
@@ -213,7 +213,7 @@ namespace Fennetro.Resource
 
         private void TimeoutCallback(object state, bool timedOut)
         {
-            var req = state as System.Net.HttpWebRequest;
+            var req = state as HttpWebRequest;
             if (req != null)
             {
                 if (timedOut)
@@ -249,7 +249,7 @@ namespace Fennetro.Resource
             {
                 m_Mgr.OnGroupLoaderProcess(osize);
             }
-            float process = (float)this.loadedBytes / (float)this.totalBytes;
+            float process = (float)this.loadedBytes / this.totalBytes;
             if (process - this.process < 0.001f)
             {
                 return;

@@ -1,4 +1,4 @@
-namespace SevenZipLocal.CommandLineParser
+namespace SevenZip.CommandLineParser
 {
     public enum SwitchType { Simple, PostMinus, LimitedPostString, UnLimitedPostString, PostChar }
 
