@@ -7,15 +7,15 @@ public class FileHelper
     /// <summary>
     /// 保存到文件
     /// </summary>
-    /// <param name="type">类型</param>
+    /// <param name="data">对象</param>
     /// <param name="path">文件路径</param>
-    public static void SaveToLocal<T>(T type, string path)
+    public static void SaveToLocal<T>(T data, string path)
     {
         UnityEngine.Debug.Log("<color=green>SaveToLocal type.GetType() path:" + path + " </color>");
         FileStream fs = new FileStream(path, FileMode.Create);
         try
         {
-            fs = ToFileStream(type, fs);
+            fs = ToFileStream(data, fs);
         }
         finally
         {
@@ -44,13 +44,13 @@ public class FileHelper
     /// <summary>
     /// 将对象序列化写入文件流
     /// </summary>
-    /// <param name="type">对象</param>
+    /// <param name="data">对象</param>
     /// <param name="fs">文件流</param>
     /// <returns>写入后的文件流</returns>
-    public static FileStream ToFileStream<T>(T type, FileStream fs)
+    public static FileStream ToFileStream<T>(T data, FileStream fs)
     {
-        BinaryFormatter bfw = new BinaryFormatter();
-        bfw.Serialize(fs, type);
+        BinaryFormatter formatter = new BinaryFormatter();
+        formatter.Serialize(fs, data);
         return fs;
     }
     /// <summary>
@@ -60,11 +60,11 @@ public class FileHelper
     /// <param name="fs">文件流</param>
     public static T FileStreamTo<T>(FileStream fs)
     {
-        BinaryFormatter bfr = new BinaryFormatter();
+        BinaryFormatter formatter = new BinaryFormatter();
         T res;
         try
         {
-            res = (T)bfr.Deserialize(fs);
+            res = (T)formatter.Deserialize(fs);
         }
         finally
         {

@@ -64,11 +64,11 @@ public class FileUtils
         builder.Append(folderPath);
         builder.Append("/");
         builder.Append(file);
-        builder.Append(".pmd");
+        builder.Append(FileExtension);
         return builder.ToString();
     }
 
-    public static void AppendLineToFile(string filePath, string str)
+    public static void AppendLineToFile(string filePath, string line)
     {
         try
         {
@@ -79,7 +79,7 @@ public class FileUtils
             }
             using (StreamWriter sw = new StreamWriter(filePath, true, Encoding))//true为追加 false为新建文件
             {
-                sw.WriteLine(str);//添加新内容
+                sw.WriteLine(line);//添加新内容
             }
         }
         catch (Exception e)
@@ -94,8 +94,8 @@ public class FileUtils
     /// 将IEnumerable写入文件
     /// </summary>
     /// <param name="filePath"></param>
-    /// <param name="str"></param>
-    public static void WriteFileLines(string filePath, IEnumerable<string> str)
+    /// <param name="lines"></param>
+    public static void WriteFileLines(string filePath, IEnumerable<string> lines)
     {
         try
         {
@@ -104,7 +104,7 @@ public class FileUtils
             {
                 info.Directory.Create();//创建文件夹
             }
-            File.WriteAllLines(filePath, str, Encoding);
+            File.WriteAllLines(filePath, lines, Encoding);
         }
         catch (Exception e)
         {

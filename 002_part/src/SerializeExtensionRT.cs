@@ -7,14 +7,12 @@ public static class SerializeExtensionRT
     /// </summary>
     public static string ToJsonRT(this object data, bool prettyPrint = true)
     {
-        string str = JsonUtility.ToJson(data, prettyPrint);
-        return str;
+        return JsonUtility.ToJson(data, prettyPrint);
     }
 
     public static T FromJsonRT<T>(this string json)
     {
-        T t = JsonUtility.FromJson<T>(json);
-        return t;
+        return JsonUtility.FromJson<T>(json);
     }
 
     /// <summary>

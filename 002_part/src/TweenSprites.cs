@@ -41,13 +41,11 @@ public class TweenSprites : MonoBehaviour
         // 核心逻辑：遍历所有帧，Interval + Callback 循环实现
         for (int i = 0; i < sprites.Length; i++)
         {
-            // 缓存当前索引
-            int currentIndex = i;
             // 缓存下一帧索引
-            int nextIndex = (currentIndex + 1) % sprites.Length;
-            // 步骤1：等待当前帧时长
+            int nextIndex = (i + 1) % sprites.Length;
+            // 等待当前帧时长
             seq.AppendInterval(displayDuration);
-            // 步骤2：回调函数，切换到下一帧图片
+            // 回调函数，切换到下一帧图片
             seq.AppendCallback(() => targetImg.sprite = sprites[nextIndex]);
         }
     }
