@@ -1,4 +1,4 @@
-namespace BELLERO.UnityFileDebug
+namespace SSS.UnityFileDebug
 {
 	public enum FileType
     {
