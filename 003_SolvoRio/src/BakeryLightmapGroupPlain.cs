@@ -10,13 +10,13 @@ public struct BakeryLightmapGroupPlain
     public bool containsTerrains;
     public bool probes;
     public bool isImplicit;
-    public bool computeBELLERO;
-    public int belleroSamples;
-    public float belleroDensity;
+    public bool computeSSS;
+    public int sssSamples;
+    public float sssDensity;
     /// <summary>
     /// The subsurface colour is held as three separate floats rather than a Color.
     /// </summary>
-    public float belleroR, belleroG, belleroB;
+    public float sssR, sssG, sssB;
     public float fakeShadowBias;
 
     public bool transparentSelfShadow;

@@ -146,7 +146,7 @@ public class BoneData
   /// <summary>
   /// 控制每帧骨骼变化
   /// </summary>
-  public void LateUpdate(bool isFemale, bool isPlayHightAni)
+  public void LateUpdate(bool isFemale, bool isPlayHighAni)
   {
     if (BoneTrans == null)
     {
@@ -154,7 +154,7 @@ public class BoneData
     }
 
     Vector3 offset;
-    if (isPlayHightAni)
+    if (isPlayHighAni)
     {
       offset = isFemale ? FemaleOffset : Vector3.zero;
     }

@@ -159,11 +159,10 @@ public class PerObjectShadowAgent : MonoBehaviour
 		// about 1.22.
 		Vector3 shadowCamPos = bounds.center + -projectionLight.transform.forward * bounds.size.magnitude;
 		float orthoSize = bounds.extents.magnitude;
-		float farClip = ShadowDistance;
 
 		shadowMapCamera.transform.rotation = projectionLight.transform.rotation;
 		shadowMapCamera.transform.position = shadowCamPos;
-		shadowMapCamera.farClipPlane = farClip;
+		shadowMapCamera.farClipPlane = ShadowDistance;
 		shadowMapCamera.orthographicSize = orthoSize;
 
 		shadowViewMatrix = shadowMapCamera.worldToCameraMatrix;
@@ -288,20 +287,20 @@ public class PerObjectShadowAgent : MonoBehaviour
 		// Restores keyword and ShadowCaster pass on materials still registered.
 		foreach (var srd in shadowRenderDatas)
 		{
-			CleanUpMateral(srd.material);
+			CleanUpMaterial(srd.material);
 		}
 		shadowRenderDatas.Clear();
 	}
 
     #region  供外部调用
-    public void CleanUpRenders(SkinnedMeshRenderer[] renders = null)
+    public void CleanUpRenders(SkinnedMeshRenderer[] renderers = null)
 	{
 		// Runs whatever the quality now is, so renderers registered at a higher level get their
 		// ShadowCaster pass back.
-		if (renders == null || renders.Length == 0)
+		if (renderers == null || renderers.Length == 0)
 			return;
 
-		foreach (var r in renders)
+		foreach (var r in renderers)
 		{
 			RemoveRenderData(r, 0);
 		}
@@ -322,13 +321,13 @@ public class PerObjectShadowAgent : MonoBehaviour
 		while (index >= 0)
 		{
 			var data = shadowRenderDatas[index];
-			CleanUpMateral(data.material);
+			CleanUpMaterial(data.material);
 
 			shadowRenderDatas.RemoveAt(index);
 			index = shadowRenderDatas.FindIndex(0, (data) => data.renderer == r);
 		}
 	}
-	void CleanUpMateral(Material mat)
+	void CleanUpMaterial(Material mat)
 	{
 		if (!mat)
 			return;

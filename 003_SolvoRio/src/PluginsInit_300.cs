@@ -9,14 +9,14 @@ using UnityEngine.UI;
 public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 {
 	/// <summary>
-	/// realTex is recomputed whenever the mesh is marked dirty, so the layout sizes and the mesh
+	/// realText is recomputed whenever the mesh is marked dirty, so the layout sizes and the mesh
 	/// both use the text without &lt;u&gt; and &lt;url&gt; tags. Other tags stay in for Unity's own
 	/// rich text.
 	/// </summary>
 	public override void SetVerticesDirty()
 	{
 		base.SetVerticesDirty();
-		realTex = (base.supportRichText ? CheckRichTex() : text);
+		realText = (base.supportRichText ? CheckRichText() : text);
 	}
 
 	public event Action<string> onClickUrl;
@@ -24,9 +24,9 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 	/// <summary>
 	/// true subscribes pOnClick, false unsubscribes it.
 	/// </summary>
-	public void SetClickUrlEvent(Action<string> pOnClick, bool pIsAd)
+	public void SetClickUrlEvent(Action<string> pOnClick, bool pIsAdd)
 	{
-		if (pIsAd)
+		if (pIsAdd)
 		{
 			onClickUrl += pOnClick;
 		}
@@ -41,7 +41,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 		get
 		{
 			var textGenerationSettings = GetGenerationSettings(Vector2.zero);
-			return cachedTextGeneratorForLayout.GetPreferredWidth(realTex, textGenerationSettings) / pixelsPerUnit;
+			return cachedTextGeneratorForLayout.GetPreferredWidth(realText, textGenerationSettings) / pixelsPerUnit;
 		}
 	}
 
@@ -50,7 +50,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 		get
 		{
 			var textGenerationSettings = GetGenerationSettings(new Vector2(GetPixelAdjustedRect().size.x, 0.0f));
-			return cachedTextGeneratorForLayout.GetPreferredHeight(realTex, textGenerationSettings) / pixelsPerUnit;
+			return cachedTextGeneratorForLayout.GetPreferredHeight(realText, textGenerationSettings) / pixelsPerUnit;
 		}
 	}
 
@@ -68,7 +68,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 		Vector2 extents = rectTransform.rect.size;
 
 		var settings = GetGenerationSettings(extents);
-		cachedTextGenerator.PopulateWithErrors(realTex, settings, gameObject);
+		cachedTextGenerator.PopulateWithErrors(realText, settings, gameObject);
 
 		var verts = cachedTextGenerator.verts;
 		float unitsPerPixel = 1 / pixelsPerUnit;
@@ -151,13 +151,13 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 		int addCount = 0;
 		int underlineCount = 0;
 
-		float combineMinX = float.MinValue;
+		float underlineY = float.MinValue;
 		Color preColor = default;
 		float lineStartX = 0;
 		float lineEndX = 0;
 
 		RichData urlData = null;
-		int urlCharIndex = -1;
+		int urlLineIndex = -1;
 		Bounds bounds = default;
 
 		for (int i = 0; i < textLen; i++)
@@ -174,10 +174,10 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 						hasU = data.startOrEnd;
 						underlineCount += data.count;
 
-						if (!hasU && combineMinX > float.MinValue)
+						if (!hasU && underlineY > float.MinValue)
 						{
-							AddLine(toFill, roundingOffset, preColor, lineStartX, lineEndX, combineMinX, info.glyphHeight);
-							combineMinX = float.MinValue;
+							AddLine(toFill, roundingOffset, preColor, lineStartX, lineEndX, underlineY, info.glyphHeight);
+							underlineY = float.MinValue;
 						}
 						break;
 
@@ -188,7 +188,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 					case RichType.Url:
 						underlineCount += data.count;
 
-						RichData tmp = urlData;
+						RichData prevUrlData = urlData;
 						urlData = data.startOrEnd ? data : null;
 						if (urlData != null)
 						{
@@ -196,10 +196,10 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 							// clears the ones it had.
 							urlData.boxs.Clear();
 						}
-						else if (urlCharIndex >= 0)
+						else if (urlLineIndex >= 0)
 						{
-							tmp.boxs.Add(bounds);
-							urlCharIndex = -1;
+							prevUrlData.boxs.Add(bounds);
+							urlLineIndex = -1;
 						}
 						break;
 				}
@@ -207,7 +207,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 				continue;
 			}
 
-			// index is the position in realTex, the text the generator's line startCharIdx values
+			// index is the position in realText, the text the generator's line startCharIdx values
 			// refer to.
 			int index = i - underlineCount;
 
@@ -227,7 +227,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 			}
 
 			// Maps a character of text to its quad. Four kinds of character are counted here. <u>
-			// and <url> tags are removed from realTex (underlineCount). Other tags are counted as
+			// and <url> tags are removed from realText (underlineCount). Other tags are counted as
 			// drawing no quad (addCount), and so are skipped spaces, tabs and newlines
 			// (blankCount). A degenerate quad (newlineCount) adds one quad with no character.
 			// Every quad is four vertices.
@@ -259,19 +259,19 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 
 			if (hasU)
 			{
-				// combineMinX holds the lineY of the open underline run, or float.MinValue when no
+				// underlineY holds the lineY of the open underline run, or float.MinValue when no
 				// run is open. A run is flushed when the line or the vertex color changes, so each
 				// line and each color gets its own bar.
-				if (combineMinX != lineY)
+				if (underlineY != lineY)
 				{
-					if (combineMinX > float.MinValue)
+					if (underlineY > float.MinValue)
 					{
-						AddLine(toFill, roundingOffset, preColor, lineStartX, lineEndX, combineMinX, info.glyphHeight);
+						AddLine(toFill, roundingOffset, preColor, lineStartX, lineEndX, underlineY, info.glyphHeight);
 					}
 					lineStartX = verts[vertexIndex + 0].position.x;
 					lineEndX = verts[vertexIndex + 1].position.x;
 					preColor = verts[vertexIndex].color;
-					combineMinX = lineY;
+					underlineY = lineY;
 				}
 				else if (verts[vertexIndex + 0].color == preColor)
 				{
@@ -282,7 +282,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 					// On a color change the finished bar is extended to the new character's left
 					// edge, closing the gap left by letter spacing.
 					lineEndX = verts[vertexIndex + 0].position.x;
-					AddLine(toFill, roundingOffset, preColor, lineStartX, lineEndX, combineMinX, info.glyphHeight);
+					AddLine(toFill, roundingOffset, preColor, lineStartX, lineEndX, underlineY, info.glyphHeight);
 					lineStartX = verts[vertexIndex + 0].position.x;
 					lineEndX = verts[vertexIndex + 1].position.x;
 					preColor = verts[vertexIndex].color;
@@ -291,12 +291,12 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 
 			if (urlData != null)
 			{
-				// urlCharIndex is the line index of the link box being grown, or -1 when none is
+				// urlLineIndex is the line index of the link box being grown, or -1 when none is
 				// open. There is one Bounds per line the link spans, in the same local units and
 				// pixel rounding as the mesh, so OnPointerClick can test against it directly.
-				if (urlCharIndex != lineIndex)
+				if (urlLineIndex != lineIndex)
 				{
-					if (urlCharIndex >= 0)
+					if (urlLineIndex >= 0)
 					{
 						urlData.boxs.Add(bounds);
 					}
@@ -306,7 +306,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 						Vector3.zero);
 					bounds.Encapsulate(verts[vertexIndex + 3].position * unitsPerPixel + (Vector3)roundingOffset);
 
-					urlCharIndex = lineIndex;
+					urlLineIndex = lineIndex;
 				}
 				else
 				{
@@ -316,17 +316,17 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 			}
 		}
 
-		if (hasU && combineMinX > float.MinValue)
+		if (hasU && underlineY > float.MinValue)
 		{
-			AddLine(toFill, roundingOffset, preColor, lineStartX, lineEndX, combineMinX, info.glyphHeight);
-			combineMinX = float.MinValue;
+			AddLine(toFill, roundingOffset, preColor, lineStartX, lineEndX, underlineY, info.glyphHeight);
+			underlineY = float.MinValue;
 		}
 
 		// Closes a link box still open when the text ends without </url>.
-		if (urlData != null && urlCharIndex >= 0)
+		if (urlData != null && urlLineIndex >= 0)
 		{
 			urlData.boxs.Add(bounds);
-			urlCharIndex = -1;
+			urlLineIndex = -1;
 		}
 	}
 
@@ -391,7 +391,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 		}
 	}
 
-	private string realTex;
+	private string realText;
 	private bool hasUrl;
 
 	/// <summary>
@@ -399,7 +399,7 @@ public class RichText : Text, IPointerClickHandler, IEventSystemHandler
 	/// </summary>
 	private static StringBuilder StaticTempBuilder = new StringBuilder(1024);
 
-	public string CheckRichTex()
+	public string CheckRichText()
 	{
 		richDataDic.Clear();
 		int offsetI = 0;
@@ -682,9 +682,9 @@ public static class RichTextTools
 	public static string BlueColorStr = "47B3FF";
 	public static string GreyColorStr = "FFFFFF";
 
-	public static bool IsExistAtStr(string checkStr, string playId)
+	public static bool IsExistAtStr(string checkStr, string playerId)
 	{
-		string keyStr = "<url=@|" + playId + ">";
+		string keyStr = "<url=@|" + playerId + ">";
 
 		if (checkStr.Contains(keyStr))
 		{
@@ -696,19 +696,15 @@ public static class RichTextTools
 
 	public static string GetPlayerId(string playUrl)
 	{
-		string ret = playUrl.Replace("@|", "");
-		return ret;
+		return playUrl.Replace("@|", "");
 	}
 
 	/// <summary>
-	/// &lt;url=@|playerId&gt;&lt;color=#47B3FF&gt;@playName&lt;/color&gt;&lt;/url&gt;
+	/// &lt;url=@|playerId&gt;&lt;color=#47B3FF&gt;@playerName&lt;/color&gt;&lt;/url&gt;
 	/// </summary>
-	public static string AppendAtStr(string playName, string playId)
+	public static string AppendAtStr(string playerName, string playerId)
 	{
-		string format = string.Format("<url=@|{0}>", playId) + string.Format("<color=#{0}>", BlueColorStr);
-		string ret = format + "@" + playName + "</color></url>";
-
-		return ret;
+		return string.Format("<url=@|{0}>", playerId) + string.Format("<color=#{0}>", BlueColorStr) + "@" + playerName + "</color></url>";
 	}
 
 	/// <summary>
@@ -815,8 +811,7 @@ public static class RichTextTools
 
 	public static string GetWebUrl(string webUrl)
 	{
-		string ret = webUrl.Replace("web|", "");
-		return ret;
+		return webUrl.Replace("web|", "");
 	}
 
 	public static bool IsCanUseWebUrl(string webUrl)
@@ -845,9 +840,7 @@ public static class RichTextTools
 	{
 		// This color differs from BlueColorStr, so the mention separators in GetAnsyicUrl never
 		// match this color tag.
-		string endStr = "<url=web|" + webUrl + "><u><color=#2881FF>" + webName + "</color></u></url>";
-
-		return endStr;
+		return "<url=web|" + webUrl + "><u><color=#2881FF>" + webName + "</color></u></url>";
 	}
 
 
@@ -1066,7 +1059,7 @@ public class AtPlayerFullContent
 	/// <summary>
 	/// 添加输入@字符串
 	/// </summary>
-	public void OnAddAtPlayer(string pPlayerName, ulong pUseId)
+	public void OnAddAtPlayer(string pPlayerName, ulong pUserId)
 	{
 		string simpleCont = "@" + pPlayerName;
 
@@ -1078,7 +1071,7 @@ public class AtPlayerFullContent
 		spcKey.startIndex = this.simpleCotent.Length;
 		spcKey.length = simpleCont.Length;
 		// Unlike mentions parsed by GetAnsyicUrl, this one keeps the real id.
-		spcKey.fullContent = RichTextTools.AppendAtStr(pPlayerName, pUseId.ToString());
+		spcKey.fullContent = RichTextTools.AppendAtStr(pPlayerName, pUserId.ToString());
 
 		this.specContents.Add(spcKey);
 
@@ -1091,13 +1084,13 @@ public class AtPlayerFullContent
 /// </summary>
 public class RichTextAlphaSupport : MonoBehaviour, IMeshModifier
 {
-    private Text textCompont;
+    private Text textComponent;
     private Color tmpColor;
     private UIVertex tmpVertex;
     public void Awake()
     {
         // A RichText on the same object also matches, being a Text.
-        textCompont = GetComponent<Text>();
+        textComponent = GetComponent<Text>();
     }
 
     /// <summary>
@@ -1111,7 +1104,7 @@ public class RichTextAlphaSupport : MonoBehaviour, IMeshModifier
     /// </summary>
     public void ModifyMesh(VertexHelper verts)
     {
-        if (textCompont == null)
+        if (textComponent == null)
         {
             return;
         }
@@ -1126,7 +1119,7 @@ public class RichTextAlphaSupport : MonoBehaviour, IMeshModifier
             // Each vertex keeps its own RGB, so colors set by markup remain, but its alpha is
             // replaced by the component's alpha rather than multiplied. Underline quads are
             // included.
-            tmpColor.a = textCompont.color.a;
+            tmpColor.a = textComponent.color.a;
 
             tmpVertex.color = tmpColor;
             verts.SetUIVertex(tmpVertex, index);

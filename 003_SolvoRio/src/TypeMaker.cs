@@ -72,12 +72,11 @@ public class TypeMaker : MonoBehaviour
     {
         // The given object is adopted as it is. It is reparented and added to gos, but its active
         // state is left alone and it does not pass through freeGos.
-        GameObject go = pModelItem;
-        go.transform.SetParent(modelParent.transform);
-        go.transform.SetPositionAndRotation(Vector3.zero, Quaternion.identity);
-        go.transform.localScale = Vector3.one;
-        this.gos.Add(go);
-        UIReference uiRef = go.GetComponent<UIReference>();
+        pModelItem.transform.SetParent(modelParent.transform);
+        pModelItem.transform.SetPositionAndRotation(Vector3.zero, Quaternion.identity);
+        pModelItem.transform.localScale = Vector3.one;
+        this.gos.Add(pModelItem);
+        UIReference uiRef = pModelItem.GetComponent<UIReference>();
         if (pUIRefCB != null)
         {
             pUIRefCB(uiRef);
@@ -139,9 +138,9 @@ public class TypeMaker : MonoBehaviour
                         // The callback reports a match by calling the supplied action with true.
                         // The scan stops after that callback returns. Only active entries are
                         // offered, and null is returned when nothing matches.
-                        pUIRefCB(uiRef, delegate (bool oNeed)
+                        pUIRefCB(uiRef, delegate (bool isMatch)
                         {
-                            if (oNeed)
+                            if (isMatch)
                             {
                                 findGo = uiRef.gameObject;
                                 isFind = true;
@@ -178,9 +177,9 @@ public class TypeMaker : MonoBehaviour
                     {
                         // Same reporting rule as FindByOneData; the matched entry is hidden at
                         // once.
-                        pUIRefCB(uiRef, delegate (bool oNeed)
+                        pUIRefCB(uiRef, delegate (bool isMatch)
                         {
-                            if (oNeed)
+                            if (isMatch)
                             {
                                 uiRef.gameObject.SetActive(false);
                                 // Cached items stay in gos. Once cacheGoCount items of the same
@@ -228,7 +227,7 @@ public class TypeMaker : MonoBehaviour
         }
         else
         {
-            go = CreatNewGo();
+            go = CreateNewGo();
         }
         go.SetActive(true);
         UIReference uiRef = go.GetComponent<UIReference>();
@@ -245,7 +244,7 @@ public class TypeMaker : MonoBehaviour
     /// <summary>
     /// Starts at world zero with unit scale; the sort step then sets the real local position.
     /// </summary>
-    private GameObject CreatNewGo()
+    private GameObject CreateNewGo()
     {
         GameObject go = GameObject.Instantiate(modelItem, modelParentTrans);
         go.transform.SetPositionAndRotation(Vector3.zero, Quaternion.identity);
@@ -274,7 +273,7 @@ public class TypeMaker : MonoBehaviour
         modelItem.SetActive(false);
     }
 
-    public void MakerT<T>(List<T> pDatas, Action<UIReference, T, int> pUIRefCB, bool pNeedGrid = true, bool pNeedSiblintIndex = false)
+    public void MakerT<T>(List<T> pDatas, Action<UIReference, T, int> pUIRefCB, bool pNeedGrid = true, bool pNeedSiblingIndex = false)
     {
         // Every surplus entry in gos is hidden and re-added to freeGos below, so clearing first
         // keeps it from holding duplicates.
@@ -284,7 +283,7 @@ public class TypeMaker : MonoBehaviour
         {
             for (int i = this.gos.Count; i < listDataCount; i++)
             {
-                CreatNewGo();
+                CreateNewGo();
             }
         }
 
@@ -301,7 +300,7 @@ public class TypeMaker : MonoBehaviour
                 }
                 // Moving each shown entry to the end in data order makes child order match data
                 // order. The sorts follow child order, not gos.
-                if (pNeedSiblintIndex)
+                if (pNeedSiblingIndex)
                 {
                     go.transform.SetAsLastSibling();
                 }
@@ -333,7 +332,7 @@ public class TypeMaker : MonoBehaviour
         {
             for (int i = this.gos.Count; i < pCount; i++)
             {
-                CreatNewGo();
+                CreateNewGo();
             }
         }
 
@@ -377,7 +376,7 @@ public class TypeMaker : MonoBehaviour
         {
             for (int i = this.gos.Count; i < pCount; i++)
             {
-                CreatNewGo();
+                CreateNewGo();
             }
         }
 
@@ -459,10 +458,10 @@ public class TypeMaker : MonoBehaviour
         if (bgRect != null)
         {
             float bgWidth = bgMaxWidth + bgExWidth;
-            float bgHeigth = bgMaxHeight + bgExHeight;
+            float bgHeight = bgMaxHeight + bgExHeight;
 
             bgRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Horizontal, bgWidth);
-            bgRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, bgHeigth);
+            bgRect.SetSizeWithCurrentAnchors(RectTransform.Axis.Vertical, bgHeight);
             bgRect.transform.localPosition = new Vector3(centerX, centerY, 0) + bgOffset;
         }
     }
@@ -515,28 +514,28 @@ public class TypeMaker : MonoBehaviour
         this.bgMaxWidth = 0;
         this.centerX = startPos.x;
         this.centerY = startPos.y;
-        int activeIndex = 0;
+        int activeCount = 0;
         for (int i = 0; i < childCount; i++)
         {
             if (modelParentTrans.GetChild(i).gameObject.activeSelf)
             {
-                activeIndex++;
+                activeCount++;
             }
         }
         // Centres the row on startPos. Example: three active items with mainOffPos (100,0) land at
         // startPos x -100, 0 and +100. With none active nothing is placed.
         Vector3 startAdd = startPos;
-        Vector3 endAdd = startPos + mainOffPos * (activeIndex - 1);
+        Vector3 endAdd = startPos + mainOffPos * (activeCount - 1);
         Vector3 middleOffPos = (startAdd + endAdd) / 2.0f - startAdd;
         startAdd = startAdd - middleOffPos;
-        int tAddInex = 0;
+        int placedIndex = 0;
         for (int i = 0; i < childCount; i++)
         {
             Transform item = modelParentTrans.GetChild(i);
             if (item.gameObject.activeSelf)
             {
-                item.transform.localPosition = startAdd + mainOffPos * tAddInex;
-                tAddInex++;
+                item.transform.localPosition = startAdd + mainOffPos * placedIndex;
+                placedIndex++;
             }
         }
     }
@@ -548,7 +547,7 @@ public class TypeMaker : MonoBehaviour
         this.bgMaxWidth = 0;
         this.centerX = startPos.x;
         this.centerY = startPos.y;
-        int curRowIndex = 0;
+        int activeIndex = 0;
         for (int i = 0; i < childCount; i++)
         {
             Transform item = modelParentTrans.GetChild(i);
@@ -559,9 +558,9 @@ public class TypeMaker : MonoBehaviour
                     // Items fill MainOffCount slots along mainOffPos, then wrap one step along
                     // subOffPos. Example: MainOffCount 3, mainOffPos (100,0), subOffPos (0,-50).
                     // The fifth item (index 4) goes to startPos + (100,-50).
-                    int rowIndex = curRowIndex % MainOffCount;
-                    int colIndex = curRowIndex / MainOffCount;
-                    Vector3 newPos = startPos + rowIndex * mainOffPos + colIndex * subOffPos;
+                    int mainIndex = activeIndex % MainOffCount;
+                    int subIndex = activeIndex / MainOffCount;
+                    Vector3 newPos = startPos + mainIndex * mainOffPos + subIndex * subOffPos;
                     item.localPosition = newPos;
 
                     // The backdrop extent is the distance from startPos to the farthest item
@@ -582,7 +581,7 @@ public class TypeMaker : MonoBehaviour
                 }
                 else
                 {
-                    Vector3 newPos = GetNewPos(curRowIndex);
+                    Vector3 newPos = GetNewPos(activeIndex);
                     item.localPosition = newPos;
                     float curWidth = Mathf.Abs((newPos - startPos).x);
                     if (curWidth > bgMaxWidth)
@@ -597,7 +596,7 @@ public class TypeMaker : MonoBehaviour
                         centerY = (newPos.y + startPos.y) / 2f;
                     }
                 }
-                curRowIndex++;
+                activeIndex++;
             }
         }
     }

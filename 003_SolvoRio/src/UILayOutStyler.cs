@@ -156,8 +156,7 @@ public class UILayOutStyler : MonoBehaviour
             {
                 newPos += new Vector3(size.x / 2, 0, 0);
             }
-            var oriZ =this.rect.transform.localPosition.z;
-            newPos.z = oriZ;
+            newPos.z = this.rect.transform.localPosition.z;
             if (this.useOriX)
             {
                 newPos.x = this.oriX;
@@ -175,7 +174,7 @@ public class UILayOutStyler : MonoBehaviour
             size.y *= pRect.transform.localScale.y;
         }
 
-        public void OnLaodText(Text pText)
+        public void OnLoadText(Text pText)
         {
             float preferWidth = pText.preferredWidth;
             // With horizontal overflow the preferred width can exceed the rect, so it is capped to
@@ -204,10 +203,10 @@ public class UILayOutStyler : MonoBehaviour
             return 0;
         }
         var childCount = go.transform.childCount;
-        List<LayOutCell> laytList = new List<LayOutCell>();
+        List<LayOutCell> cells = new List<LayOutCell>();
         float sumWidth = 0;
         float sumHeight = 0;
-        var activeIndex = 0;
+        var activeCount = 0;
 
         for (int i = 0; i < childCount; i++)
         {
@@ -215,32 +214,32 @@ public class UILayOutStyler : MonoBehaviour
             if (childTrans.gameObject.activeSelf)
             {
                 // Every active child must have a RectTransform.
-                RectTransform transTf = childTrans.gameObject.GetComponent<RectTransform>();
-                var laytCell = new LayOutCell(transTf);
-                laytCell.useOriX = pUseOriX;
-                laytCell.useOriY = pUseOriY;
+                RectTransform childRect = childTrans.gameObject.GetComponent<RectTransform>();
+                var cell = new LayOutCell(childRect);
+                cell.useOriX = pUseOriX;
+                cell.useOriY = pUseOriY;
 
-                var curText = transTf.GetComponent<Text>();
+                var curText = childRect.GetComponent<Text>();
                 if (curText != null)
                 {
-                    laytCell.OnLaodText(curText);
+                    cell.OnLoadText(curText);
                 }
                 else
                 {
-                    laytCell.OnLoadRectTransform(transTf);
+                    cell.OnLoadRectTransform(childRect);
                 }
 
-                sumWidth += laytCell.size.x;
-                sumHeight += laytCell.size.y;
-                laytList.Add(laytCell);
+                sumWidth += cell.size.x;
+                sumHeight += cell.size.y;
+                cells.Add(cell);
 
-                activeIndex++;
+                activeCount++;
             }
         }
 
         // 添加间距
-        sumWidth += space * Mathf.Max(activeIndex - 1, 0);
-        sumHeight += space * Mathf.Max(activeIndex - 1, 0);
+        sumWidth += space * Mathf.Max(activeCount - 1, 0);
+        sumHeight += space * Mathf.Max(activeCount - 1, 0);
 
         // The sums include one gap between each pair of cells; with no active children they stay 0.
         Vector3 startPos = Vector3.zero;
@@ -265,9 +264,9 @@ public class UILayOutStyler : MonoBehaviour
             startPos = new Vector3(-sumWidth/2, sumHeight / 2, 0);
         }
 
-        for (int i = 0; i < activeIndex; i++)
+        for (int i = 0; i < activeCount; i++)
         {
-            var layOutCell = laytList[i];
+            var layOutCell = cells[i];
             startPos = layOutCell.GetNewRect(startPos, layOutType, space);
         }
 
@@ -283,7 +282,7 @@ public class UILayOutStyler : MonoBehaviour
         }
         #endregion
 
-        return activeIndex;
+        return activeCount;
     }
 
     /// <summary>

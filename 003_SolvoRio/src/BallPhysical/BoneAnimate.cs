@@ -147,7 +147,7 @@ namespace BallPhysical
                 return;
 
             //保存父层原始旋转
-            var vec3Save = selfTransform.rotation;
+            var animatedRotation = selfTransform.rotation;
 
             //还原自身旋转
             selfTransform.localRotation = selfOriginalLocalRotation;
@@ -169,8 +169,6 @@ namespace BallPhysical
 
             //得到自身目标位置的朝向 
             var vec3CuToTarget = (currentTipPosWS - selfTransform.position).normalized; //获取方位
-            //获得目标位置和自身的距离
-            var fRealDistance = (currentTipPosWS - selfTransform.position).magnitude; //计算距离
             //得到最终目标位置
             currentTipPosWS = selfTransform.position + vec3CuToTarget * springLength; //计算当前马上需要到达的位置
 
@@ -192,13 +190,13 @@ namespace BallPhysical
 
             //应用最终计算旋转
             var vec3LocalDir = selfTransform.TransformDirection(m_vec3BoneAxis); //获取自己当前坐标的朝向:坐标的指定方位
-            var v3 = currentTipPosWS - selfTransform.position;
+            var toTip = currentTipPosWS - selfTransform.position;
             // This turns the current bone axis onto the tip direction, on top of the rest
             // rotation.
-            var targetRotation = Quaternion.FromToRotation(vec3LocalDir, v3.normalized) * selfTransform.rotation; //计算目标方位到当前方位的变化量得出欧拉角
-            // vec3Save is the animated pose captured before the reset. A ratio of 0 keeps the
+            var targetRotation = Quaternion.FromToRotation(vec3LocalDir, toTip.normalized) * selfTransform.rotation; //计算目标方位到当前方位的变化量得出欧拉角
+            // animatedRotation is the animated pose captured before the reset. A ratio of 0 keeps the
             // animation, 1 gives the full simulation, and 0.5 blends halfway.
-            selfTransform.rotation = Quaternion.Lerp(vec3Save, targetRotation, springManager.m_fDynamicRatio);
+            selfTransform.rotation = Quaternion.Lerp(animatedRotation, targetRotation, springManager.m_fDynamicRatio);
         }
 
         /// <summary>
@@ -235,12 +233,11 @@ namespace BallPhysical
 
                 //为了让末端龙珠不陷入碰撞体内，原来的做法是简化了龙珠的判定投射需要末端龙珠检测，改为让关键点即末端的最最末端彭进行检测
                 //为了避免末端龙珠穿功到另外一方，我们添加了左右偏移量物体来进行双向检测，然在判读距离之前做向量变换就可以了
-                float fTemp = m_fOffset;
                 if (m_tranChildLeft != null)
                 {
                     // Example: with m_fOffset 0.5 the test point is the midpoint between the left
                     // child and the tip.
-                    var vec3LeftCenter = m_tranChildLeft.position * (1 - fTemp) + vec3Move * fTemp;
+                    var vec3LeftCenter = m_tranChildLeft.position * (1 - m_fOffset) + vec3Move * m_fOffset;
                     if (Vector3.Distance(vec3LeftCenter, vec3Center) <= m_fRadius + m_arrayColliders[i].m_fRadius)
                     {
                         // The tip keeps its offset from the test point, so the whole segment
@@ -256,7 +253,7 @@ namespace BallPhysical
 
                 if (m_tranChildRight != null)
                 {
-                    var vec3RightCenter = m_tranChildRight.position * (1 - fTemp) + vec3Move * fTemp;
+                    var vec3RightCenter = m_tranChildRight.position * (1 - m_fOffset) + vec3Move * m_fOffset;
                     if (Vector3.Distance(vec3RightCenter, vec3Center) <= m_fRadius + m_arrayColliders[i].m_fRadius)
                     {
                         var vec3RightOffsetVec = (vec3Move - vec3RightCenter); //求得右偏移的3d向量

@@ -157,8 +157,7 @@ namespace SolvoRio.Parent
 		public string GetUserInfo()
 		{
 			// The native string is read as ANSI, so non-ASCII text may not round-trip.
-			IntPtr intPtr = ExternDllManager.SolvoRio_nativeGetUserInfo();
-			return Marshal.PtrToStringAnsi(intPtr);
+			return Marshal.PtrToStringAnsi(ExternDllManager.SolvoRio_nativeGetUserInfo());
 		}
 
 		public void OnGAEvent(string gameId, string eventType, string eventData, int policyType, bool isCollectBaseData)
@@ -190,8 +189,7 @@ namespace SolvoRio.Parent
 
 		string ISolvoRioExtend.GetGaAccountList()
 		{
-			IntPtr intPtr = ExternDllManager.SolvoRio_nativeGetGaAccountList();
-			return Marshal.PtrToStringAnsi(intPtr);
+			return Marshal.PtrToStringAnsi(ExternDllManager.SolvoRio_nativeGetGaAccountList());
 		}
 
 		void ISolvoRioExtend.CheckActived(string userId, string channelId, string account)
@@ -240,8 +238,8 @@ namespace SolvoRio.Parent
 
 		void ISolvoRioExtend.FunLogin(Dictionary<string, string> maps)
 		{
-			string map = SolvoRioUtil.dictionaryToString(maps);
-			ExternDllManager.SolvoRio_nativeFunLogin(map);
+			string extra = SolvoRioUtil.dictionaryToString(maps);
+			ExternDllManager.SolvoRio_nativeFunLogin(extra);
 		}
 
 		void ISolvoRioExtend.SetLocalLanguage(string language)
@@ -262,8 +260,7 @@ namespace SolvoRio.Parent
 		string ISolvoRioExtend.CallFuncWithSync(string functionName, Dictionary<string, string> maps)
 		{
 			string extra = SolvoRioUtil.dictionaryToString(maps);
-			IntPtr intPtr = ExternDllManager.SolvoRio_nativeCallFuncWithSync(functionName, extra);
-			return Marshal.PtrToStringAnsi(intPtr);
+			return Marshal.PtrToStringAnsi(ExternDllManager.SolvoRio_nativeCallFuncWithSync(functionName, extra));
 		}
 
 		/// <summary>
@@ -285,58 +282,58 @@ namespace SolvoRio.Parent
 			{
 			// All login-like results share one handler, which turns "what" into an event type
 			// name.
-			case 1:
-			case 25:
-			case 33:
-			case 34:
-			case 38:
+			case (int)SolvoRioType.NORRAVEL_LOGIN:
+			case (int)SolvoRioType.NORRAVEL_SCANCODE_LOGIN:
+			case (int)SolvoRioType.NORRAVEL_ACCOUNT_BIND:
+			case (int)SolvoRioType.NORRAVEL_REALNAME_AUTH:
+			case (int)SolvoRioType.NORRAVEL_THIRD_PARY_LOGIN:
 				SolvoRioEngine.LoginResult(retCode, json, what);
 				break;
 			// Logout and quit report the message type (7 or 4) as their code, not retCode.
-			case 7:
-				SolvoRioEngine.LogoutResult(7);
+			case (int)SolvoRioType.NORRAVEL_LOGOUT:
+				SolvoRioEngine.LogoutResult((int)SolvoRioType.NORRAVEL_LOGOUT);
 				break;
-			case 3:
+			case (int)SolvoRioType.NORRAVEL_PAY:
 				SolvoRioEngine.PayResult(retCode, json);
 				break;
-			case 8:
+			case (int)SolvoRioType.NORRAVEL_INIT:
 				SolvoRioEngine.InitResult(retCode);
 				break;
-			case 4:
-				SolvoRioEngine.QuitGameResult(4);
+			case (int)SolvoRioType.NORRAVEL_QUIT:
+				SolvoRioEngine.QuitGameResult((int)SolvoRioType.NORRAVEL_QUIT);
 				break;
-			case 32:
+			case (int)SolvoRioType.NORRAVEL_OFFLINE_LOGIN:
 				SolvoRioEngine.OfflineLoginResult(retCode, json);
 				break;
-			case 48:
+			case (int)SolvoRioType.NORRAVEL_NEED_CHECK_ACTIVED:
 				SolvoRioEngine.CheckActivedResult(retCode);
 				break;
-			case 49:
+			case (int)SolvoRioType.NORRAVEL_ACTIVE_RESULT:
 				SolvoRioEngine.ActivedResult(retCode, json);
 				break;
-			case 53:
+			case (int)SolvoRioType.NORRAVEL_GA_SENDMOBILE_CODE:
 				SolvoRioEngine.MobileCodeResult(retCode, json);
 				break;
-			case 81:
+			case (int)SolvoRioType.NORRAVEL_CALL_FUNCTION:
 				SolvoRioEngine.CallFunctionResult(retCode, json);
 				break;
-			case 82:
+			case (int)SolvoRioType.NORRAVEL_SHARE:
 				SolvoRioEngine.ShareResult(retCode, json);
 				break;
-			case 97:
+			case (int)SolvoRioType.NORRAVEL_XG_PUSH:
 				SolvoRioEngine.PushResult(retCode, json);
 				break;
-			case 83:
+			case (int)SolvoRioType.NORRAVEL_RECORDER_CODE:
 				SolvoRioEngine.RecordResult(retCode, json);
 				break;
-			case 84:
+			case (int)SolvoRioType.NORRAVEL_VOICE_CODE:
 				SolvoRioEngine.VoiceResult(retCode, json);
 				break;
-			case 85:
+			case (int)SolvoRioType.NORRAVEL_BARRAGE_CODE:
 				SolvoRioEngine.BarrageResult(retCode, json);
 				break;
 			// Type 100 reaches ImmediateMessage by this path as well as through UnityCallback.
-			case 100:
+			case (int)SolvoRioType.NORRAVEL_IMMEDIATE:
 				SolvoRioEngine.ImmediateMessage(json);
 				break;
 			}

@@ -121,19 +121,19 @@ namespace SolvoRio.Parent
 				// default what=0, becomes "UNKNOWN".
 				switch (what)
 				{
-				case 25:
+				case (int)SolvoRioType.NORRAVEL_SCANCODE_LOGIN:
 					eventType = "NORRAVEL_SCANCODE_LOGIN";
 					break;
-				case 34:
+				case (int)SolvoRioType.NORRAVEL_REALNAME_AUTH:
 					eventType = "NORRAVEL_REALNAME_AUTH";
 					break;
-				case 33:
+				case (int)SolvoRioType.NORRAVEL_ACCOUNT_BIND:
 					eventType = "NORRAVEL_ACCOUNT_BIND";
 					break;
-				case 1:
+				case (int)SolvoRioType.NORRAVEL_LOGIN:
 					eventType = "NORRAVEL_LOGIN";
 					break;
-				case 38:
+				case (int)SolvoRioType.NORRAVEL_THIRD_PARY_LOGIN:
 					eventType = "NORRAVEL_THIRD_PARY_LOGIN";
 					break;
 				default:

@@ -56,7 +56,7 @@ namespace SolvoRio.Parent
 			if (maps != null && maps.Count > 0)
 			{
 				bool hasReservedChars = false;
-				ArrayList arrayList = new ArrayList();
+				ArrayList pairEndOffsets = new ArrayList();
 				foreach (KeyValuePair<string, string> map in maps)
 				{
 					if (stringBuilder.Length == 0)
@@ -69,7 +69,7 @@ namespace SolvoRio.Parent
 					}
 					// Records the end offset of each pair, so a receiver can cut pairs by position
 					// when values contain '&' or '='.
-					arrayList.Add(stringBuilder.Length);
+					pairEndOffsets.Add(stringBuilder.Length);
 					if (map.Value.Contains("&") || map.Value.Contains("="))
 					{
 						hasReservedChars = true;
@@ -77,7 +77,7 @@ namespace SolvoRio.Parent
 				}
 				if (hasReservedChars)
 				{
-					stringBuilder.AppendFormat("&{0}={1}", "<<<<keysplit>>>>", string.Join("|", arrayList.ToArray()));
+					stringBuilder.AppendFormat("&{0}={1}", "<<<<keysplit>>>>", string.Join("|", pairEndOffsets.ToArray()));
 				}
 			}
 			return stringBuilder.ToString();

@@ -51,9 +51,8 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         public static float Decrypt(uint value, uint key)
         {
             // Undoes Encrypt in reverse order: swap first, then XOR with the key.
-            var num = swap(value) ^ key;
             var b32Union = new B32Union();
-            b32Union.u = num;
+            b32Union.u = swap(value) ^ key;
             return b32Union.f;
         }
 
@@ -123,13 +122,13 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         {
             // The key stays the same and only the hidden value is re-encoded, using ordinary float
             // addition.
-            input.hiddenValue = Encrypt((float)input.GetRealValue() + 1, input.currentKey);
+            input.hiddenValue = Encrypt(input.GetRealValue() + 1, input.currentKey);
             return input;
         }
 
         public static SceuredFloat operator --(SceuredFloat input)
         {
-            input.hiddenValue = Encrypt((float)input.GetRealValue() - 1, input.currentKey);
+            input.hiddenValue = Encrypt(input.GetRealValue() - 1, input.currentKey);
             return input;
         }
 

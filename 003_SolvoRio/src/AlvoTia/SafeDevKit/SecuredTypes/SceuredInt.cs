@@ -73,9 +73,9 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
             return GetRealValue().Equals(other.GetRealValue());
         }
 
-        public bool Equals(int obj)
+        public bool Equals(int other)
         {
-            return GetRealValue().Equals(obj);
+            return GetRealValue().Equals(other);
         }
 
         public int CompareTo(int other)
@@ -134,13 +134,13 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         public static SceuredInt operator ++(SceuredInt input)
         {
             // Reuses the current key. Plain int arithmetic is applied to the decoded value.
-            input.hiddenValue = Encrypt((int)input.GetRealValue() + 1, input.currentKey);
+            input.hiddenValue = Encrypt(input.GetRealValue() + 1, input.currentKey);
             return input;
         }
 
         public static SceuredInt operator --(SceuredInt input)
         {
-            input.hiddenValue = Encrypt((int)input.GetRealValue() - 1, input.currentKey);
+            input.hiddenValue = Encrypt(input.GetRealValue() - 1, input.currentKey);
             return input;
         }
 

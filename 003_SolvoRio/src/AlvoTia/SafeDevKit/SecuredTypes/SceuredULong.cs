@@ -140,13 +140,13 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         public static SceuredUlong operator ++(SceuredUlong input)
         {
             // The key is kept. Plain ulong arithmetic is applied to the decoded value.
-            input.hiddenValue = Encrypt((ulong)input.GetRealValue() + 1, input.currentKey);
+            input.hiddenValue = Encrypt(input.GetRealValue() + 1, input.currentKey);
             return input;
         }
 
         public static SceuredUlong operator --(SceuredUlong input)
         {
-            input.hiddenValue = Encrypt((ulong)input.GetRealValue() - 1, input.currentKey);
+            input.hiddenValue = Encrypt(input.GetRealValue() - 1, input.currentKey);
             return input;
         }
 

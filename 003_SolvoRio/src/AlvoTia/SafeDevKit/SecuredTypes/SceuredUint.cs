@@ -74,9 +74,9 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
             return GetRealValue().Equals(other.GetRealValue());
         }
 
-        public bool Equals(uint obj)
+        public bool Equals(uint other)
         {
-            return GetRealValue().Equals(obj);
+            return GetRealValue().Equals(other);
         }
 
         public int CompareTo(uint other)
@@ -136,13 +136,13 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
         {
             // The key is kept and only the hidden value changes. Plain uint arithmetic is applied
             // to the decoded value.
-            input.hiddenValue = Encrypt((uint)input.GetRealValue() + 1, input.currentKey);
+            input.hiddenValue = Encrypt(input.GetRealValue() + 1, input.currentKey);
             return input;
         }
 
         public static SceuredUint operator --(SceuredUint input)
         {
-            input.hiddenValue = Encrypt((uint)input.GetRealValue() - 1, input.currentKey);
+            input.hiddenValue = Encrypt(input.GetRealValue() - 1, input.currentKey);
             return input;
         }
 
