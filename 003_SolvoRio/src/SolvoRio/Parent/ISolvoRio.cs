@@ -98,9 +98,6 @@ namespace SolvoRio.Parent
         ///  初始游戏SDK 
         /// </summary>
         void InitGASDK(string gameid, string gameName, bool isLandScape);
-        /// <summary>
-        /// Has no summary, unlike its neighbours.
-        /// </summary>
         void EnableDebugGA();
         /// <summary>
         /// 登录

@@ -70,8 +70,8 @@ namespace AlvoTia.SafeDevKit.SecuredTypes
 
         public bool Equals(SceuredBool other)
         {
-            // Same shortcut as CompareTo. With different keys, both sides are decoded, because the
-            // same bool encodes differently under each key.
+            // With equal keys, equal encodings mean equal values. With different keys, both sides
+            // are decoded, because the same bool encodes differently under each key.
             if (currentKey == other.currentKey) return hiddenValue.Equals(other.hiddenValue);
             return GetRealValue().Equals(other.GetRealValue());
         }
