@@ -194,8 +194,8 @@ namespace BallPhysical
             // This turns the current bone axis onto the tip direction, on top of the rest
             // rotation.
             var targetRotation = Quaternion.FromToRotation(vec3LocalDir, toTip.normalized) * selfTransform.rotation; //计算目标方位到当前方位的变化量得出欧拉角
-            // animatedRotation is the animated pose captured before the reset. A ratio of 0 keeps the
-            // animation, 1 gives the full simulation, and 0.5 blends halfway.
+            // animatedRotation is the animated pose captured before the reset. A ratio of 0 keeps
+            // the animation, 1 gives the full simulation, and 0.5 blends halfway.
             selfTransform.rotation = Quaternion.Lerp(animatedRotation, targetRotation, springManager.m_fDynamicRatio);
         }
 
